@@ -10,6 +10,12 @@ namespace BelsaTia
 {
     public partial class BelnetorInterface : Form
     {
+        private enum ConnectionKind { mode_USB, mode_LNCC }
+
+        private enum PanelMode { NONE, NORMAL, THREE, THREE_TEMP }
+
+        private enum PanelState { IDLE_IMAGE }
+
         public MelvoRia.LaserBoxx Boxx;
         public LNCCInterface parent_lncc;
         public bool IsUSB;

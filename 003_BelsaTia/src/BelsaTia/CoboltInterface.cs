@@ -17,6 +17,8 @@ namespace BelsaTia
     /// </summary>
     public class CoboltInterface : Form
     {
+        private enum LaserParams { Sauvegarde, Debut, AttenteAlarme, Verrouillage, Balayage1, Balayage2, Balayage3, Restitution, Surveillance, Defaut, ErreurLecture, Echec }
+
         /// <summary>
         /// Polling phases; each Lecture* phase is handled by maj_read_pool_Elapsed.
         /// </summary>

@@ -15,6 +15,15 @@ namespace BelsaTia
 
 	public partial class LBXInterface : Form
 	{
+		private enum PowerMode { Mode_CW, Mode_CDRH1 }
+
+		private enum ConnectionKind { USB, LNCC, ETHERNET, RS232 }
+
+		private enum PollState { Idle = 0, Status, Extra, SerialStatus, SerialExtra }
+
+		[Flags]
+		private enum AlarmFlags { Flg_SPB = 1, Flg_SPB1 = 2, Flg_ANALOG = 4 }
+
 		// Fields
 		public MelvoRia.LaserBoxx Boxx;
 		public LNCCInterface parent_lncc;

@@ -19,6 +19,10 @@ namespace BelsaTia
 
     public partial class LNCCInterface : Form
     {
+        private enum LaserParams { Start, wait_read_writed_flag, Check_last_read, Arrive_to_test_area, Go_Down_2_50, go_down_2_50, wait_stabilisation, go_up_speed_2080c, Error, Read_wgood, Error2, Error3, Extended }
+
+        private enum ConnectionState { Begin }
+
         public string PortRS232 = string.Empty;
         public Combiner Comb;
         private int ethernetRetryCount;

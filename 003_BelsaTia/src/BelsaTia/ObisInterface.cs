@@ -11,6 +11,21 @@ namespace BelsaTia
 {
     public partial class ObisInterface : System.Windows.Forms.Form
     {
+        private enum ConnectionKind { Serial, Boxx, Lncc }
+
+        private enum QueryPhase { Idle = 0, StatusSync, StatusSerial, ExtraSync, ExtraSerial }
+
+        private enum OutputMode { Standard, Extended }
+
+        private enum LaserParams { Dump = 0, WaitReady, Init, Stabilisation, Sweep1, Sweep2, Sweep3, Apply, Monitoring, Failed, ReadError, Abort }
+
+        private enum PanelMode { Sequence }
+
+        [Flags]
+        private enum DisplayFlags { None = 0, Lncc = 4, Aom = 8, Mpa = 16 }
+
+        private enum LaserVariant { Standard, Modulated }
+
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.GroupBox groupBox4;

@@ -11,6 +11,10 @@ namespace BelsaTia
 
     public sealed partial class PRInterface : Form
     {
+        private enum CommandPhase { Idle = 0, DirectMonitor, DirectLog, SerialMonitor, SerialLog }
+
+        private enum LaserParams { Header, Start, Restart, WaitLock, Sweep1, Sweep2, Sweep3, Restore, Running, RestartFailed, ParseError, LockError }
+
 
         // Form
         private System.ComponentModel.IContainer components;

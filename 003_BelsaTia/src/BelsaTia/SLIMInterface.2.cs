@@ -9,7 +9,7 @@ namespace BelsaTia
     using VerticalProgressBar;
     using System.Globalization;
     using ZedGraph;
-    using ToggleSwitch;
+    using JCS;
     using System.Linq;
     using System.Drawing.Text;
     #endregion

@@ -10,6 +10,24 @@ namespace BelsaTia
 {
     public partial class SLIMInterface : Form
     {
+        private enum ChannelState { USB, Boxx = USB, BLOCK_ALARME = USB, LAN = USB, Torrenor_CCG = USB, LNCC, Lncc = LNCC, BOXX = LNCC, RS232, PortSerie = RS232, Serial = RS232 }
+
+        private enum CommandFrame { None = 0, Idle = None, Identification, ReadDefaults = Identification, Internal, ReadInternal = Internal, SendDefaults, SendInternal, SendExtra, ReadExtra }
+
+        private enum LaserSettings { Normal = 0, Lncc, CCG = Lncc, Extended = Lncc, Fault, Torrenor_CCG = Fault }
+
+        [Flags]
+        private enum DisplayFlags
+        {
+            None = 0, Extended = 1, Fault = 2, Lncc = 4,
+            AomLock = 8, Tight = AomLock, LnccDirect = AomLock, Aom = AomLock,
+            Mpa = 16, Scanning = Mpa, LnccChannel = Mpa, LaserChannel = Mpa,
+            ConstantCurrent = 32, ExternalModulation = ConstantCurrent, DirectLaser = ConstantCurrent,
+            Unlocked = 64, InternalModulation = Unlocked, CombinedLaser = Unlocked
+        }
+
+        private enum ConnectionState { Initialize, DumpMemory, Start, WaitReady, WaitStable, ExtraCommands, SweepFirst, SweepSecond, SweepThird, Restore, Hold, NotReady, ReadError, Fault, Closing, Closed }
+
 
         #region declaration des variables
 

@@ -13,6 +13,8 @@ namespace BelsaTia
 {
     public class SapphireInterface : Form
     {
+        private enum LaserParams { LectureParametres, AttenteDemarrage, Attente, Stabilisation, Cycle1, Cycle2, Cycle3, Retour, Suivi, ErreurDemarrage, ErreurLecture, ErreurStabilisation }
+
         public LaserBoxx Boxx;
         public LNCCInterface parent_lncc;
         public bool IsUSB;
