@@ -78,13 +78,13 @@ public PlotForm(BelsaTia.PRInterface laser, string name)
 fp();
 prInterface = laser;
 this.Text = prInterface.Text + StringDecoder.qb(-415004015);
-curveCount = prInterface.azk.Length;
+curveCount = prInterface.queryCommands.Length;
 if (curveCount > 30)
 {
 curveCount = 30;
 }
 isPr = true;
-plotTimer.Interval = prInterface.ayf;
+plotTimer.Interval = prInterface.logInterval;
 }
 public PlotForm(SerialForm form, string name)
 {
@@ -99,6 +99,137 @@ curveCount = 30;
 // A serial-form plot uses neither the LBX nor the PR path.
 isLbx = false;
 plotTimer.Interval = form.LogInterval;
+}
+/// <summary>
+/// The curve names (names true) or the replies they plot, in curve order, read from the window
+/// that opened the plot.
+/// </summary>
+private string[] Source(bool names)
+{
+string[] list;
+if (isLbx)
+{
+list = names ? lbxInterface.tab_commandes_extra : lbxInterface.tab_reponses_extra;
+}
+else if (isPr)
+{
+list = names ? prInterface.queryCommands : prInterface.responseValues;
+}
+else if (serialForm != null)
+{
+list = names ? serialForm.Commands : serialForm.Replies;
+}
+else
+{
+list = names ? slimInterface.tab_commandes_extra : slimInterface.tab_reponses_extra;
+if (expandedCommandIndex >= 0)
+{
+// The expanded command's slot holds one curve per tab_tx_int entry, valued from tab_rx_int.
+System.Collections.Generic.List<string> expanded = new System.Collections.Generic.List<string>(list);
+expanded.RemoveAt(expandedCommandIndex);
+expanded.InsertRange(expandedCommandIndex, names ? slimInterface.tab_tx_int : slimInterface.tab_rx_int);
+list = expanded.ToArray();
+}
+}
+return list;
+}
+private System.DateTime StartTime()
+{
+if (isLbx)
+{
+return lbxInterface.date_debut;
+}
+if (isPr)
+{
+return prInterface.scriptStartTime;
+}
+if (serialForm != null)
+{
+return serialForm.LastLogTime;
+}
+return slimInterface.date_debut;
+}
+/// <summary>
+/// The curves are built here rather than in fp(), because each constructor sets curveCount after
+/// fp() has run.
+/// </summary>
+private void PlotForm_Load(object sender, System.EventArgs e)
+{
+string[] names = Source(true);
+ZedGraph.GraphPane pane = graphControl.GraphPane;
+pane.Title.Text = this.Text;
+pane.XAxis.Title.Text = "s";
+pane.YAxis.Title.Text = string.Empty;
+pane.Y2Axis.Title.Text = string.Empty;
+pane.Y2Axis.IsVisible = true;
+for (int i = 0; i < curveCount; i++)
+{
+curves[i] = new ZedGraph.RollingPointPairList(10000);
+pane.AddCurve(names[i], curves[i], ZedGraph.ColorSymbolRotator.StaticInstance.NextColor, ZedGraph.SymbolType.None);
+parameterListBox.Items.Add(names[i], true);
+leftAxisListBox.Items.Add(names[i], true);
+rightAxisListBox.Items.Add(names[i], false);
+}
+graphControl.AxisChange();
+plotTimer.Enabled = true;
+}
+private void plotTimer_Tick(object sender, System.EventArgs e)
+{
+if (pauseCheckBox.Checked)
+{
+return;
+}
+string[] replies = Source(false);
+double time = System.DateTime.Now.Subtract(StartTime()).TotalSeconds;
+for (int i = 0; i < curveCount && i < replies.Length; i++)
+{
+double value;
+// Each reply adds its first number; a reply that does not start with one adds no point.
+if (replies[i] != null && double.TryParse(replies[i].Trim().Split(' ', '\t')[0], System.Globalization.NumberStyles.Float, numberFormat, out value))
+{
+curves[i].Add(time, value);
+}
+}
+pointCount++;
+if (autoScaleCheckBox.Checked)
+{
+graphControl.AxisChange();
+}
+graphControl.Invalidate();
+}
+private void parameterListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
+{
+graphControl.GraphPane.CurveList[e.Index].IsVisible = e.NewValue == System.Windows.Forms.CheckState.Checked;
+graphControl.Invalidate();
+}
+/// <summary>
+/// A curve checked in one axis list is drawn against that axis and leaves the other list.
+/// </summary>
+private void leftAxisListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
+{
+if (e.NewValue == System.Windows.Forms.CheckState.Checked)
+{
+graphControl.GraphPane.CurveList[e.Index].IsY2Axis = false;
+if (e.Index < rightAxisListBox.Items.Count)
+{
+rightAxisListBox.SetItemChecked(e.Index, false);
+}
+graphControl.AxisChange();
+graphControl.Invalidate();
+}
+}
+private void rightAxisListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
+{
+if (e.NewValue == System.Windows.Forms.CheckState.Checked)
+{
+graphControl.GraphPane.CurveList[e.Index].IsY2Axis = true;
+if (e.Index < leftAxisListBox.Items.Count)
+{
+leftAxisListBox.SetItemChecked(e.Index, false);
+}
+graphControl.AxisChange();
+graphControl.Invalidate();
+}
 }
 protected override void Dispose(bool disposing)
 {

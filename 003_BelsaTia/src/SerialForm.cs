@@ -62,14 +62,14 @@ try
 // identity query falls to the catch.
 link = new SerialLink(StringDecoder.qb(-414995310) + portName, 115200, SerialLink.FlowControl.RtsCts, SerialLink.Parity.None);
 // Called with 400 before anything is sent; the value is passed on as a uint.
-link.pq(400u);
+link.SetTimeout(400u);
 // Marked connected before the query, so a failure below must reset it in the catch.
 isConnected = true;
 // Short pause after opening before the identity command is written.
 System.Threading.Thread.Sleep(20);
-link.pr(StringDecoder.qb(-414996131));
+link.WriteLine(StringDecoder.qb(-414996131));
 // Surrounding whitespace and line endings are trimmed so the window title holds only the identity.
-string identity = link.pq().Trim();
+string identity = link.ReadLine().Trim();
 this.Text = StringDecoder.qb(-415002457) + identity;
 }
 catch
@@ -84,6 +84,73 @@ isConnected = false;
 }
 // Runs on both the success and failure paths.
 hq();
+}
+/// <summary>
+/// Reads the settings the way the laser windows' lecture_params does: the log interval paces the
+/// poll, and the parameter list gives the commands whose replies are polled and plotted.
+/// </summary>
+private void hq()
+{
+LogInterval = BelsaTia.Properties.Settings.Default.log_intervalle;
+pollTimer.Interval = LogInterval;
+logTimer.Interval = LogInterval;
+Commands = BelsaTia.Properties.Settings.Default.slim_parameters.Split(',');
+LastLogTime = System.DateTime.Now;
+pollTimer.Enabled = isConnected;
+}
+private void sendButton_Click(object sender, System.EventArgs e)
+{
+try
+{
+link.WriteLine(commandTextBox.Text);
+lastReply = link.ReadLine();
+}
+catch
+{
+lastReply = string.Empty;
+}
+replyTextBox.AppendText(lastReply + System.Environment.NewLine);
+}
+private void clearButton_Click(object sender, System.EventArgs e)
+{
+replyTextBox.Clear();
+}
+private void plotButton_Click(object sender, System.EventArgs e)
+{
+isPlotting = true;
+new PlotForm(this, this.Name) { MdiParent = this.MdiParent }.Show();
+}
+/// <summary>
+/// Sends each command of the list and keeps its reply at the same index; the first two replies
+/// are shown as the readings.
+/// </summary>
+private void pollTimer_Tick(object sender, System.EventArgs e)
+{
+for (int i = 0; i < Commands.Length; i++)
+{
+try
+{
+link.WriteLine(Commands[i]);
+Replies[i] = link.ReadLine();
+}
+catch
+{
+Replies[i] = string.Empty;
+}
+}
+firstValueLabel.Text = Replies[0];
+if (Commands.Length > 1)
+{
+secondValueLabel.Text = Replies[1];
+}
+}
+private void SerialForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+{
+pollTimer.Enabled = false;
+if (link != null)
+{
+link.Dispose();
+}
 }
 protected override void Dispose(bool disposing)
 {

@@ -66,6 +66,39 @@ public sealed class SettingsDialog : Form
   private TextBox serialTextBox;
   private Button preset1500Button;
   private CheckBox outFreqCheckBox;
+  private string outputModule;
+  private TextBox out1TextBox;
+  private TextBox out2TextBox;
+  /// <summary>
+  /// Names the two outputs of one combiner module: "DefineMDUAL1O1" edits the settings
+  /// MDUAL1_out1 and MDUAL1_out2. OK saves them and returns DialogResult.OK.
+  /// </summary>
+  public SettingsDialog(string key)
+  {
+    outputModule = key.Substring(6, key.Length - 8);
+    Text = outputModule;
+    FormBorderStyle = FormBorderStyle.FixedDialog;
+    ClientSize = new Size(250, 100);
+    out1TextBox = new TextBox { Location = new Point(80, 10), Size = new Size(160, 20), Text = (string)global::BelsaTia.Properties.Settings.Default[outputModule + "_out1"] };
+    out2TextBox = new TextBox { Location = new Point(80, 40), Size = new Size(160, 20), Text = (string)global::BelsaTia.Properties.Settings.Default[outputModule + "_out2"] };
+    goButton = new Button { Location = new Point(84, 70), Text = "OK", DialogResult = DialogResult.OK };
+    goButton.Click += new EventHandler(OutputNamesButton_Click);
+    cancelButton = new Button { Location = new Point(165, 70), Text = "Cancel", DialogResult = DialogResult.Cancel };
+    Controls.Add(new Label { Location = new Point(10, 13), AutoSize = true, Text = "Output 1" });
+    Controls.Add(new Label { Location = new Point(10, 43), AutoSize = true, Text = "Output 2" });
+    Controls.Add(out1TextBox);
+    Controls.Add(out2TextBox);
+    Controls.Add(goButton);
+    Controls.Add(cancelButton);
+    AcceptButton = goButton;
+    CancelButton = cancelButton;
+  }
+  private void OutputNamesButton_Click(object sender, EventArgs e)
+  {
+    global::BelsaTia.Properties.Settings.Default[outputModule + "_out1"] = out1TextBox.Text;
+    global::BelsaTia.Properties.Settings.Default[outputModule + "_out2"] = out2TextBox.Text;
+    global::BelsaTia.Properties.Settings.Default.Save();
+  }
   public SettingsDialog(string reference, decimal powerMin, decimal currentMin, int rampTime, string folder, decimal powerMax, decimal totalPowerMax, decimal currentMax, decimal nominalPower, decimal laserNumber, decimal caseTemperature, bool impCurrent, bool outFreq)
   {
     InitializeComponent();
@@ -332,9 +365,8 @@ public sealed class SettingsDialog : Form
           {
             '='
           });
-          // Keys are compared case-sensitively. "Ptotmax" and "Aout" never match the "PtotMax" and
-          // "ImpCurr?" keys GoButton_Click writes, so those two values are not loaded from a file
-          // written here. A line without '=' throws on array[1].
+          // Keys are compared case-sensitively, with the names GoButton_Click writes. A line
+          // without '=' throws on array[1].
           string text5 = array[0];
           switch (text5)
           {
@@ -359,7 +391,7 @@ public sealed class SettingsDialog : Form
             case "CurrentMax":
               currentRangeUpDown.Value = Convert.ToDecimal(array[1]) - currentMinUpDown.Value;
               break;
-            case "Ptotmax":
+            case "PtotMax":
               totalPowerUpDown.Value = Convert.ToDecimal(array[1]);
               break;
             case "Pnom":
@@ -371,7 +403,7 @@ public sealed class SettingsDialog : Form
             case "LaserNumber":
               laserNumberUpDown.Value = (decimal)Convert.ToInt32(array[1]);
               break;
-            case "Aout":
+            case "ImpCurr?":
               impCurrentCheckBox.Checked = Convert.ToBoolean(array[1]);
               break;
             case "OutFreq?":

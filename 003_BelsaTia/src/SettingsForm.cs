@@ -36,6 +36,45 @@ logDirectoryTextBox.Enabled = logCheckBox.Checked;
 lbxParametersTextBox.Enabled = logCheckBox.Checked;
 slimParametersTextBox.Enabled = logCheckBox.Checked;
 }
+private void enregistrer()
+{
+BelsaTia.Properties.Settings.Default.log = logCheckBox.Checked;
+BelsaTia.Properties.Settings.Default.log_intervalle = (int)logIntervalUpDown.Value;
+BelsaTia.Properties.Settings.Default.log_directory = logDirectoryTextBox.Text;
+BelsaTia.Properties.Settings.Default.lbx_parameters = lbxParametersTextBox.Text;
+BelsaTia.Properties.Settings.Default.slim_parameters = slimParametersTextBox.Text;
+BelsaTia.Properties.Settings.Default.console = consoleCheckBox.Checked;
+BelsaTia.Properties.Settings.Default.Save();
+}
+private void okButton_Click(object sender, System.EventArgs e)
+{
+enregistrer();
+DialogResult = System.Windows.Forms.DialogResult.OK;
+Close();
+}
+private void applyButton_Click(object sender, System.EventArgs e)
+{
+enregistrer();
+}
+private void cancelButton_Click(object sender, System.EventArgs e)
+{
+Close();
+}
+private void browseButton_Click(object sender, System.EventArgs e)
+{
+folderBrowserDialog.SelectedPath = logDirectoryTextBox.Text;
+if (folderBrowserDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+{
+logDirectoryTextBox.Text = folderBrowserDialog.SelectedPath;
+}
+}
+private void logCheckBox_CheckedChanged(object sender, System.EventArgs e)
+{
+logIntervalUpDown.Enabled = logCheckBox.Checked;
+logDirectoryTextBox.Enabled = logCheckBox.Checked;
+lbxParametersTextBox.Enabled = logCheckBox.Checked;
+slimParametersTextBox.Enabled = logCheckBox.Checked;
+}
 protected override void Dispose(bool disposing)
 {
 if (disposing && components != null)

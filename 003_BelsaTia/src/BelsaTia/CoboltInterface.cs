@@ -308,7 +308,7 @@ namespace BelsaTia
             string serial = "1";
             try
             {
-                ComPort.SetReadTimeout(800);
+                ComPort.SetTimeout(800);
                 ComPort.Open();
                 interface_connectee = true;
                 acces_commande = true;
@@ -2393,7 +2393,7 @@ namespace BelsaTia
                 }
             }
             epingle = false;
-            ((MainWindow)MdiParent).repositionnement_fenetre();
+            ((MainWindow)MdiParent).ki();
         }
 
         /// <summary>
@@ -3045,7 +3045,7 @@ namespace BelsaTia
                 // When unpinned, the window is centered in the main window.
                 Location = new Point((fenetre_principale.Width - this.Width) / 2, (fenetre_principale.Height - this.Height) / 2);
             }
-            fenetre_principale.repositionnement_fenetre();
+            fenetre_principale.ki();
             Tag_Colors.Focus();
         }
 
@@ -3069,7 +3069,7 @@ namespace BelsaTia
                     etat = true;
                 }
                 this.Invalidate();
-                ((MainWindow)MdiParent).repositionnement_fenetre();
+                ((MainWindow)MdiParent).ki();
                 Aspect_fenetre(etat);
                 Tag_Colors.Focus();
             }

@@ -387,18 +387,18 @@ namespace BelsaTia
 			this.serialLink = new SerialLink("COM" + this.PortRS232, this.baudrate, SerialLink.Parity.None, SerialLink.StopBits.One);
 			try
 			{
-				this.serialLink.setTimeout(400u);
+				this.serialLink.SetTimeout(400u);
 				this.Port_serie_isopen = true;
 				Thread.Sleep(0x19);
-				this.serialLink.writeline("?SV");
-				this.serialLink.readline().Trim();
-				this.serialLink.writeline("?HID");
-				string str = this.serialLink.readline().Trim();
+				this.serialLink.WriteLine("?SV");
+				this.serialLink.ReadLine().Trim();
+				this.serialLink.WriteLine("?HID");
+				string str = this.serialLink.ReadLine().Trim();
 				string str2 = str.Split(new char[] { ',' })[1];
 				str = str.Split(new char[] { ',' })[0];
 				this.serialNumber = str;
-				this.serialLink.writeline("?CDRH");
-				str = this.serialLink.readline();
+				this.serialLink.WriteLine("?CDRH");
+				str = this.serialLink.ReadLine();
 				str = str.Replace("\n", string.Empty).Trim();
 				if (str.StartsWith("1"))
 				{
@@ -825,7 +825,7 @@ namespace BelsaTia
 							{
 								if (this.pollState == PollState.SerialStatus)
 								{
-									this.statusReplies[this.pollIndex] = this.serialLink.readline().Trim();
+									this.statusReplies[this.pollIndex] = this.serialLink.ReadLine().Trim();
 									if (this.statusReplies[this.pollIndex] == "?ERR")
 									{
 										this.errorCount++;
@@ -837,7 +837,7 @@ namespace BelsaTia
 								}
 								else
 								{
-									this.tab_reponses_extra[this.pollIndex] = this.serialLink.readline().Trim();
+									this.tab_reponses_extra[this.pollIndex] = this.serialLink.ReadLine().Trim();
 									if (this.tab_reponses_extra[this.pollIndex] == "?ERR")
 									{
 										this.errorCount++;
@@ -850,14 +850,14 @@ namespace BelsaTia
 							}
 							if (txt != string.Empty)
 							{
-								this.serialLink.writeline(txt);
+								this.serialLink.WriteLine(txt);
 							}
 							else
 							{
-								this.serialLink.writeline("?NA");
+								this.serialLink.WriteLine("?NA");
 							}
 							Thread.Sleep(5);
-							string str4 = this.serialLink.readline().Trim();
+							string str4 = this.serialLink.ReadLine().Trim();
 							// If a poll was interrupted, its next command is written here, because
 							// the reply the poll timer was waiting for was already read above. A
 							// finished sweep ends with the same display update or log line the
@@ -869,7 +869,7 @@ namespace BelsaTia
 									if (this.pollIndex < (this.statusReplies.Length - 1))
 									{
 										this.pollIndex++;
-										this.serialLink.writeline(this.statusCommands[this.pollIndex]);
+										this.serialLink.WriteLine(this.statusCommands[this.pollIndex]);
 									}
 									else
 									{
@@ -881,7 +881,7 @@ namespace BelsaTia
 								if (this.pollIndex < (this.tab_commandes_extra.Length - 1))
 								{
 									this.pollIndex++;
-									this.serialLink.writeline(this.tab_commandes_extra[this.pollIndex]);
+									this.serialLink.WriteLine(this.tab_commandes_extra[this.pollIndex]);
 								}
 								else
 								{
@@ -1072,7 +1072,7 @@ namespace BelsaTia
 				else
 				{
 					PlotForm plot = new PlotForm(this, this.Name) { MdiParent = base.MdiParent };
-					MainForm mainForm = (MainForm)base.MdiParent;
+					MainWindow mainForm = (MainWindow)base.MdiParent;
 					plot.Location = new Point(mainForm.NextChildLeft(), mainForm.NextChildTop());
 					plot.Show();
 				}
@@ -1125,16 +1125,15 @@ namespace BelsaTia
 				mdiChildren = base.MdiParent.MdiChildren;
 				for (int i = 0; i < num; i++)
 				{
-					// Every MDI child named "f" whose title contains this window's title is
-					// closed.
-					if (mdiChildren[i].Text.Contains(this.Text) && (mdiChildren[i].Name == "f"))
+					// Every plot window whose title contains this window's title is closed.
+					if (mdiChildren[i].Text.Contains(this.Text) && (mdiChildren[i].Name == "Graphe"))
 					{
 						mdiChildren[i].Close();
 					}
 				}
 				// epingle is cleared before the parent lays out its children again.
 				this.epingle = false;
-				((MainForm)base.MdiParent).RefreshChildLayout();
+				((MainWindow)base.MdiParent).ki();
 			}
 			catch
 			{
@@ -1868,7 +1867,7 @@ namespace BelsaTia
 			else
 			{
 				PlotForm plot = new PlotForm(this, this.Name) { MdiParent = base.MdiParent };
-				MainForm mainForm = (MainForm)base.MdiParent;
+				MainWindow mainForm = (MainWindow)base.MdiParent;
 				plot.Location = new Point(mainForm.NextChildLeft(), mainForm.NextChildTop());
 				plot.Show();
 			}
@@ -1890,7 +1889,7 @@ namespace BelsaTia
 			}
 			try
 			{
-				if ("?ERR" != this.tab_reponses_extra[i])
+				if ("?ERR" != this.tab_reponses_extra[i - 1])
 				{
 					if (this.isLogging || this.isScriptRunning)
 					{
@@ -2143,7 +2142,7 @@ namespace BelsaTia
 					}
 					try
 					{
-						this.statusReplies[this.pollIndex] = this.serialLink.readline().Trim();
+						this.statusReplies[this.pollIndex] = this.serialLink.ReadLine().Trim();
 						if (this.statusReplies[this.pollIndex] == "?ERR")
 						{
 							this.errorCount++;
@@ -2174,7 +2173,7 @@ namespace BelsaTia
 						this.pollIndex++;
 						try
 						{
-							this.serialLink.writeline(this.statusCommands[this.pollIndex]);
+							this.serialLink.WriteLine(this.statusCommands[this.pollIndex]);
 						}
 						catch
 						{
@@ -2224,7 +2223,7 @@ namespace BelsaTia
 					}
 					try
 					{
-						this.tab_reponses_extra[this.pollIndex] = this.serialLink.readline().Trim();
+						this.tab_reponses_extra[this.pollIndex] = this.serialLink.ReadLine().Trim();
 						if (this.tab_reponses_extra[this.pollIndex] == "?ERR")
 						{
 							this.errorCount++;
@@ -2253,7 +2252,7 @@ namespace BelsaTia
 						this.pollIndex++;
 						try
 						{
-							this.serialLink.writeline(this.tab_commandes_extra[this.pollIndex]);
+							this.serialLink.WriteLine(this.tab_commandes_extra[this.pollIndex]);
 						}
 						catch
 						{
@@ -2306,6 +2305,7 @@ namespace BelsaTia
 								else
 								{
 									this.extraRequested = false;
+									this.WriteLogLine();
 								}
 							}
 							else
@@ -2339,6 +2339,7 @@ namespace BelsaTia
 								else
 								{
 									this.extraRequested = false;
+									this.WriteLogLine();
 								}
 							}
 							else
@@ -2360,7 +2361,7 @@ namespace BelsaTia
 							{
 								try
 								{
-									this.serialLink.writeline(this.statusCommands[this.pollIndex]);
+									this.serialLink.WriteLine(this.statusCommands[this.pollIndex]);
 								}
 								catch
 								{
@@ -2372,7 +2373,7 @@ namespace BelsaTia
 							{
 								try
 								{
-									this.serialLink.writeline(this.tab_commandes_extra[this.pollIndex]);
+									this.serialLink.WriteLine(this.tab_commandes_extra[this.pollIndex]);
 								}
 								catch
 								{
@@ -2402,6 +2403,7 @@ namespace BelsaTia
 								else
 								{
 									this.extraRequested = false;
+									this.WriteLogLine();
 								}
 							}
 							else
@@ -2493,7 +2495,7 @@ namespace BelsaTia
 				visible = true;
 			}
 			this.Invalidate();
-			((MainForm)base.MdiParent).RefreshChildLayout();
+			((MainWindow)base.MdiParent).ki();
 			this.gbTemperature.Visible = visible;
 			this.gbSpControl.Visible = visible;
 			this.gbCwControl.Visible = visible;
@@ -2552,14 +2554,14 @@ namespace BelsaTia
 
 		private void btnPin_Click(object sender, EventArgs e)
 		{
-			MainForm mdiParent = (MainForm)base.MdiParent;
+			MainWindow mdiParent = (MainWindow)base.MdiParent;
 			this.epingle = !this.epingle;
 			if (!this.epingle)
 			{
 				// Unpinning centres the window in the MDI parent.
 				base.Location = new Point((mdiParent.Width - base.Width) / 2, (mdiParent.Height - base.Height) / 2);
 			}
-			mdiParent.RefreshChildLayout();
+			mdiParent.ki();
 			this.lblTitle.Focus();
 		}
 
@@ -3338,7 +3340,7 @@ namespace BelsaTia
 			base.Icon = (System.Drawing.Icon)resources.GetObject("icone");
 			base.Location = new System.Drawing.Point(200, 0);
 			base.MaximizeBox = false;
-			base.Name = "f";
+			base.Name = "LBXInterface";
 			this.Opacity = 0.5;
 			base.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "BOXX";

@@ -175,7 +175,7 @@ namespace BelsaTia
             if (base.Height == 0x30)
             {
                 this.startButton.Text = "down";
-                this.all.Visible = false;
+                this.consoleGroup.Visible = false;
                 this.mdaGroup.Visible = false;
                 this.ethernetGroup.Visible = false;
                 this.modeGroup2.Visible = false;
@@ -213,15 +213,15 @@ namespace BelsaTia
             }
             int num5 = 0;
             // Heads are probed in the 1-based order p1..pN. The prefix of each reply picks the
-            // window type, and each window gets the address "." + j + "\r". Replies that match no
+            // window type, and each window gets the address "L" + j + " ". Replies that match no
             // prefix create no window.
             for (int j = 1; j <= this.channelCount; j++)
             {
                 string item = "e";
                 item = this.Send("p" + j.ToString());
-                if (item.StartsWith("00p") || item.StartsWith("C"))
+                if (item.StartsWith("00p") || (item.StartsWith("C") && !item.StartsWith("Coherent-")))
                 {
-                    LBXInterface interface2 = new LBXInterface(this, "." + j.ToString() + "\r") {
+                    LBXInterface interface2 = new LBXInterface(this, "L" + j.ToString() + " ") {
                         Location = new Point(200, (num5 * 0x30) + 1)
                     };
                     num5++;
@@ -237,19 +237,19 @@ namespace BelsaTia
                     // analog flag.
                     if (j == (this.aom1Channel + 1))
                     {
-                        interface3 = new SLIMInterface(this, j, "." + j.ToString() + "\r", 1, this.aom1_direct_mode, false);
+                        interface3 = new SLIMInterface(this, j, "L" + j.ToString() + " ", 1, this.aom1_direct_mode, false);
                     }
                     else if (j == (this.aom2Channel + 1))
                     {
-                        interface3 = new SLIMInterface(this, j, "." + j.ToString() + "\r", 2, this.aom2_direct_mode, false);
+                        interface3 = new SLIMInterface(this, j, "L" + j.ToString() + " ", 2, this.aom2_direct_mode, false);
                     }
                     else if ((this.analogChannelMask & (1 << (j - 1))) > 0)
                     {
-                        interface3 = new SLIMInterface(this, j, "." + j.ToString() + "\r", 0, false, true);
+                        interface3 = new SLIMInterface(this, j, "L" + j.ToString() + " ", 0, false, true);
                     }
                     else
                     {
-                        interface3 = new SLIMInterface(this, j, "." + j.ToString() + "\r", 0, false, false);
+                        interface3 = new SLIMInterface(this, j, "L" + j.ToString() + " ", 0, false, false);
                     }
                     interface3.MdiParent = base.MdiParent;
                     interface3.Show();
@@ -260,19 +260,19 @@ namespace BelsaTia
                     CoboltInterface interface4;
                     if (j == (this.aom1Channel + 1))
                     {
-                        interface4 = new CoboltInterface(this, j, "." + j.ToString() + "\r", 1, this.aom1_direct_mode, false);
+                        interface4 = new CoboltInterface(this, j, "L" + j.ToString() + " ", 1, this.aom1_direct_mode, false);
                     }
                     else if (j == (this.aom2Channel + 1))
                     {
-                        interface4 = new CoboltInterface(this, j, "." + j.ToString() + "\r", 2, this.aom2_direct_mode, false);
+                        interface4 = new CoboltInterface(this, j, "L" + j.ToString() + " ", 2, this.aom2_direct_mode, false);
                     }
                     else if ((this.analogChannelMask & (1 << (j - 1))) > 0)
                     {
-                        interface4 = new CoboltInterface(this, j, "." + j.ToString() + "\r", 0, false, true);
+                        interface4 = new CoboltInterface(this, j, "L" + j.ToString() + " ", 0, false, true);
                     }
                     else
                     {
-                        interface4 = new CoboltInterface(this, j, "." + j.ToString() + "\r", 0, false, false);
+                        interface4 = new CoboltInterface(this, j, "L" + j.ToString() + " ", 0, false, false);
                     }
                     interface4.MdiParent = base.MdiParent;
                     interface4.Show();
@@ -283,19 +283,19 @@ namespace BelsaTia
                     SapphireInterface interface5;
                     if (j == (this.aom1Channel + 1))
                     {
-                        interface5 = new SapphireInterface(this, j, "." + j.ToString() + "\r", 1, this.aom1_direct_mode, false);
+                        interface5 = new SapphireInterface(this, j, "L" + j.ToString() + " ", 1, this.aom1_direct_mode, false);
                     }
                     else if (j == (this.aom2Channel + 1))
                     {
-                        interface5 = new SapphireInterface(this, j, "." + j.ToString() + "\r", 2, this.aom2_direct_mode, false);
+                        interface5 = new SapphireInterface(this, j, "L" + j.ToString() + " ", 2, this.aom2_direct_mode, false);
                     }
                     else if ((this.analogChannelMask & (1 << (j - 1))) > 0)
                     {
-                        interface5 = new SapphireInterface(this, j, "." + j.ToString() + "\r", 0, false, true);
+                        interface5 = new SapphireInterface(this, j, "L" + j.ToString() + " ", 0, false, true);
                     }
                     else
                     {
-                        interface5 = new SapphireInterface(this, j, "." + j.ToString() + "\r", 0, false, false);
+                        interface5 = new SapphireInterface(this, j, "L" + j.ToString() + " ", 0, false, false);
                     }
                     interface5.MdiParent = base.MdiParent;
                     interface5.Show();
@@ -306,19 +306,19 @@ namespace BelsaTia
                     ObisInterface interface6;
                     if (j == (this.aom1Channel + 1))
                     {
-                        interface6 = new ObisInterface(this, j, "." + j.ToString() + "\r", 1, this.aom1_direct_mode, false);
+                        interface6 = new ObisInterface(this, j, "L" + j.ToString() + " ", 1, this.aom1_direct_mode, false);
                     }
                     else if (j == (this.aom2Channel + 1))
                     {
-                        interface6 = new ObisInterface(this, j, "." + j.ToString() + "\r", 2, this.aom2_direct_mode, false);
+                        interface6 = new ObisInterface(this, j, "L" + j.ToString() + " ", 2, this.aom2_direct_mode, false);
                     }
                     else if ((this.analogChannelMask & (1 << (j - 1))) > 0)
                     {
-                        interface6 = new ObisInterface(this, j, "." + j.ToString() + "\r", 0, false, true);
+                        interface6 = new ObisInterface(this, j, "L" + j.ToString() + " ", 0, false, true);
                     }
                     else
                     {
-                        interface6 = new ObisInterface(this, j, "." + j.ToString() + "\r", 0, false, false);
+                        interface6 = new ObisInterface(this, j, "L" + j.ToString() + " ", 0, false, false);
                     }
                     interface6.MdiParent = base.MdiParent;
                     interface6.Show();
@@ -328,7 +328,7 @@ namespace BelsaTia
                 {
                     // The text after the first '-' in the reply is passed to the window. A reply
                     // of just "Coherent-" passes an empty string.
-                    BelnetorInterface interface7 = new BelnetorInterface(this, j, "." + j.ToString() + "\r", item.Split(new char[] { '-' })[1]) {
+                    BelnetorInterface interface7 = new BelnetorInterface(this, j, "L" + j.ToString() + " ", item.Split(new char[] { '-' })[1]) {
                         MdiParent = base.MdiParent
                     };
                     interface7.Show();
@@ -698,16 +698,16 @@ namespace BelsaTia
                         }
                         try
                         {
-                            this.serialLink.btj();
+                            this.serialLink.Open();
                             // An empty command is still sent as a bare carriage return, so the
                             // device always receives something and produces a reply to read.
                             if (command != string.Empty)
                             {
-                                this.serialLink.pr(command);
+                                this.serialLink.WriteLine(command);
                             }
                             else
                             {
-                                this.serialLink.pr("\r");
+                                this.serialLink.WriteLine("\r");
                             }
                         }
                         catch
@@ -734,7 +734,7 @@ namespace BelsaTia
                         {
                             try
                             {
-                                str = this.serialLink.pq().Trim();
+                                str = this.serialLink.ReadLine().Trim();
                             }
                             catch
                             {
@@ -792,12 +792,12 @@ namespace BelsaTia
                             this.Port_serie_isopen = false;
                             this.serialLink.Dispose();
                             Thread.Sleep(10);
-                            this.serialLink.pq(800);
-                            this.serialLink.btj();
+                            this.serialLink.SetTimeout(800);
+                            this.serialLink.Open();
                             this.Port_serie_isopen = true;
-                            this.serialLink.pr(command);
+                            this.serialLink.WriteLine(command);
                             Thread.Sleep(5);
-                            str = this.serialLink.pq().Trim();
+                            str = this.serialLink.ReadLine().Trim();
                             Thread.Sleep(1);
                         }
                         catch
@@ -865,11 +865,11 @@ namespace BelsaTia
             {
                 if (this.isBusy)
                 {
-                    this.apy();
+                    this.desenclenche_log_all();
                 }
                 if (this.bufferLogging)
                 {
-                    this.aqa();
+                    this.arrete_log_fichier();
                 }
                 if (this.debugLogging)
                 {
@@ -1013,7 +1013,7 @@ namespace BelsaTia
                 }
                 if (this.commandBox.Text.StartsWith("create_power_*.txt"))
                 {
-                    this.aqe();
+                    this.OpenLogFile();
                     return;
                 }
                 if (this.commandBox.Text.StartsWith("*kappa"))
@@ -1039,7 +1039,7 @@ namespace BelsaTia
                 {
                     this.commandTextBox.Text = this.Send(this.commandBox.Text);
                     this.maj_interface();
-                    this.aqd();
+                    this.UpdateStatusIndicators();
                 }
             }
         }
@@ -1064,7 +1064,7 @@ namespace BelsaTia
         {
             if (this.isBusy)
             {
-                this.apy();
+                this.desenclenche_log_all();
                 this.commandTextBox.Text = "cancel";
             }
             else
@@ -1116,7 +1116,7 @@ namespace BelsaTia
                 {
                     // The path is formed as the target, then ".txt", then the generated name, in
                     // that order.
-                    this.apt(this.exportTarget + ".txt" + str2, question);
+                    this.enclenche_log_all(this.exportTarget + ".txt" + str2, question);
                     this.commandTextBox.Text = "write_all done";
                     this.saveButton.Focus();
                 }

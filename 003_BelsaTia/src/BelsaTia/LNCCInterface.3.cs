@@ -126,7 +126,7 @@ namespace BelsaTia
         public void maj_interface()
         {
             // Désactiver le système de mise à jour
-            shutterRadio.CheckedChanged -= radioButton_analog_checkedChanged;
+            shutterRadio.CheckedChanged -= aom1ON_CheckedChanged;
 
             // Mode d'asservissement
             var control = Send(CONTROL);
@@ -144,11 +144,11 @@ namespace BelsaTia
                 aom1_direct_mode = true;
             }
 
-            shutterRadio.CheckedChanged += radioButton_analog_checkedChanged;
+            shutterRadio.CheckedChanged += aom1ON_CheckedChanged;
 
             // Same pattern as above: detach, set from the reply, reattach, so the display update
             // does not echo to the device.
-            fmRadio2.CheckedChanged -= radioButton_digital_checkedChanged;
+            fmRadio2.CheckedChanged -= aom1OFF_CheckedChanged;
             var MODE_analog = Send(MODE);
             if (MODE_analog == "OFF")
             {
@@ -160,7 +160,7 @@ namespace BelsaTia
             }
 
 
-            fmRadio2.CheckedChanged += radioButton_digital_checkedChanged;
+            fmRadio2.CheckedChanged += aom1OFF_CheckedChanged;
 
             // LOCK
             if (Send(LOCK1) == "OFF")
@@ -226,9 +226,9 @@ namespace BelsaTia
                     mdaTextBox.Text = answer;
                     // The trackbar handler is detached so that setting the value from the device
                     // reply does not send the value back.
-                    mdaTrackBar.ValueChanged -= numeric_updown_torrenor_valuechanged;
+                    mdaTrackBar.ValueChanged -= mdual1fib1_pwr_ValueChanged;
                     mdaTrackBar.Value = (int)Convert.ToDouble(answer, numberFormat);
-                    mdaTrackBar.ValueChanged += numeric_updown_torrenor_valuechanged;
+                    mdaTrackBar.ValueChanged += mdual1fib1_pwr_ValueChanged;
                 }
                 else
                 {
@@ -256,11 +256,11 @@ namespace BelsaTia
                 {
                     answer = answer.Split('%')[0];
                     mdbTextBox.Text = answer;
-                    mdbTrackBar.ValueChanged -= numeric_updown_mgl_valuechanged;
+                    mdbTrackBar.ValueChanged -= mdual1fib2_pwr_ValueChanged;
                     // Same rules as for MDA: the value is truncated to an int, and a parse or
                     // range exception leaves the handler detached.
                     mdbTrackBar.Value = (int)Convert.ToDouble(answer, numberFormat);
-                    mdbTrackBar.ValueChanged += numeric_updown_mgl_valuechanged;
+                    mdbTrackBar.ValueChanged += mdual1fib2_pwr_ValueChanged;
                 }
                 else
                 {
@@ -280,51 +280,51 @@ namespace BelsaTia
 
 
             // Activation des canaux externes
-            fm1Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel1_Changed);
+            fm1Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM1_on_CheckedChanged);
             // X1 is queried twice; only the second reply sets the switch.
             Send(X1);
             fm1Switch.Checked = Send(X1) == "ON";
-            fm1Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel1_Changed);
+            fm1Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM1_on_CheckedChanged);
 
-            fm2Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel2_Changed);
+            fm2Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM2_on_CheckedChanged);
             fm2Switch.Checked = Send(X2) == "ON";
-            fm2Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel2_Changed);
+            fm2Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM2_on_CheckedChanged);
 
-            fm3Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel3_Changed);
+            fm3Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM3_on_CheckedChanged);
             fm3Switch.Checked = Send(X3) == "ON";
-            fm3Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel3_Changed);
+            fm3Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM3_on_CheckedChanged);
 
-            fm4Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel4_Changed);
+            fm4Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM4_on_CheckedChanged);
             fm4Switch.Checked = Send(X4) == "ON";
-            fm4Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel4_Changed);
+            fm4Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM4_on_CheckedChanged);
 
-            fm5Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel5_Changed);
+            fm5Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM5_on_CheckedChanged);
             fm5Switch.Checked = Send(X5) == "ON";
-            fm5Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel5_Changed);
+            fm5Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM5_on_CheckedChanged);
 
-            fm6Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel6_Changed);
+            fm6Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM6_on_CheckedChanged);
             fm6Switch.Checked = Send(X6) == "ON";
-            fm6Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(LNCC_Chanel6_Changed);
+            fm6Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FLPM6_on_CheckedChanged);
 
             // Activer les ports externess 
-            ga1Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(x1_enable_Change);
+            ga1Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM1_on_CheckedChanged);
             // The port number is appended directly to the lock command text, for example
             // LOCK_EXT_PORST + 1. Only ports 1 to 4 are shown here, while the import loops cover
             // six.
             ga1Switch.Checked = Send(LOCK_EXT_PORST + 1) == "ON";
-            ga1Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(x1_enable_Change);
+            ga1Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM1_on_CheckedChanged);
 
-            ga2Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(x2_enable_Change);
+            ga2Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM2_on_CheckedChanged);
             ga2Switch.Checked = Send(LOCK_EXT_PORST + 2) == "ON";
-            ga2Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(x2_enable_Change);
+            ga2Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM2_on_CheckedChanged);
 
-            ga3Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(x3_enable_Change);
+            ga3Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM3_on_CheckedChanged);
             ga3Switch.Checked = Send(LOCK_EXT_PORST + 3) == "ON";
-            ga3Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(x3_enable_Change);
+            ga3Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM3_on_CheckedChanged);
 
-            ga4Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(x4_enable_Change);
+            ga4Switch.CheckedChanged -= new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM4_on_CheckedChanged);
             ga4Switch.Checked = Send(LOCK_EXT_PORST + 4) == "ON";
-            ga4Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(x4_enable_Change);
+            ga4Switch.CheckedChanged += new JCS.ToggleSwitch.CheckedChangedDelegate(FSTM4_on_CheckedChanged);
         }
 
         /// <summary>
@@ -401,10 +401,28 @@ namespace BelsaTia
             {
                 RunSequenceStep();
             }
-            if (exportDisabled)
+            if (isConnected)
             {
                 record_data_func();
             }
+        }
+
+        /// <summary>
+        /// Answers the row request raised by timer_log_Tick: runs the next step of a command-file
+        /// replay, reads every column command and writes the log row.
+        /// </summary>
+        private void record_data_func()
+        {
+            isConnected = false;
+            if (exportDisabled)
+            {
+                loop_function();
+            }
+            for (int i = 0; i < tab_commandes_extra.Length; i++)
+            {
+                tab_reponses_extra[i] = Send(tab_commandes_extra[i]);
+            }
+            execute_log();
         }
 
         /// <summary>
@@ -442,7 +460,7 @@ namespace BelsaTia
                     // sweep never starts.
                     if (accessLevel == 4)
                     {
-                        save_and_close();
+                        desenclenche_log_all();
                         commandTextBox.Text = "TIME OUT";
                     }
                     else
@@ -642,16 +660,16 @@ namespace BelsaTia
                     // minutes after lastUpdate.
                     if (timeused > new TimeSpan(0, 20, 0) && accessLevel != 3)
                     {
-                        save_and_close();
+                        desenclenche_log_all();
                         commandTextBox.Text = "TIME OUT";
                     }
                     break;
                 case LaserParams.Read_wgood:
-                    save_and_close();
+                    desenclenche_log_all();
                     commandTextBox.Text = "Diode defaillante!";
                     break;
                 case LaserParams.Error2:
-                    save_and_close();
+                    desenclenche_log_all();
                     commandTextBox.Text = "TIME OUT";
                     break;
                 case LaserParams.Error3:
@@ -659,7 +677,7 @@ namespace BelsaTia
                     // end of a normal sweep.
                     maxValue = currentValue + minValue;
                     Send(ITEN + maxValue.ToString(".00", numberFormat));
-                    save_and_close();
+                    desenclenche_log_all();
                     commandTextBox.Text = "TIME OUT";
                     break;
             }
@@ -683,7 +701,7 @@ namespace BelsaTia
                 }
                 else
                 {
-                    Desactive();
+                    arrete_log_fichier();
                 }
             }
             catch { }
@@ -754,7 +772,7 @@ namespace BelsaTia
             date_debut = DateTime.Now;
             // An active buffer log is stopped first so its writer is not overwritten while still
             // open.
-            if (bufferLogging) Desactive();
+            if (bufferLogging) arrete_log_fichier();
             Send(SSTT);
             Send(SCON);
             logWriter = (new StreamWriter(path));
@@ -775,6 +793,7 @@ namespace BelsaTia
             S0 + CDA,
             S0 + OPF,
             W3H};
+            tab_reponses_extra = new string[tab_commandes_extra.Length];
 
 
 

@@ -22,23 +22,23 @@ namespace BelsaTia
         private void enclenche_log_all(string chemin, string param)
         {
             int nb_lignes = 0;
-            // ajk is the only log writer, so an open file log is closed first. Otherwise its
+            // logWriter is the only log writer, so an open file log is closed first. Otherwise its
             // writer would be replaced while still open.
-            if (ajf == true)
+            if (bufferLogging == true)
             {
                 arrete_log_fichier();
             }
             Send("em=0");
 
-            ajk = new System.IO.StreamWriter(chemin);
+            logWriter = new System.IO.StreamWriter(chemin);
 
             string exel_s = string.Empty;
             if (param == string.Empty)
             {
-                ami.FileName = string.Empty;
-                if (ami.ShowDialog() == DialogResult.OK && ami.FileName.Length > 0)
+                openFileDialog.FileName = string.Empty;
+                if (openFileDialog.ShowDialog() == DialogResult.OK && openFileDialog.FileName.Length > 0)
                 {
-                    exel_s = System.IO.File.ReadAllText(ami.FileName);
+                    exel_s = System.IO.File.ReadAllText(openFileDialog.FileName);
                 }
             }
             else
@@ -46,26 +46,26 @@ namespace BelsaTia
                 exel_s = System.IO.File.ReadAllText(param);
             }
 
-            // The file is split only on the platform newline. A single line without one leaves akc
+            // The file is split only on the platform newline. A single line without one leaves commandQueue
             // as it was before this call.
             if (exel_s.Contains(System.Environment.NewLine))
             {
-                akc = exel_s.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                commandQueue = exel_s.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
             }
 
             // Blank lines and lines starting with "//" are removed before indexing. Index 0 is
             // then always the column header line, even if the file begins with comments.
-            akc = akc.Where(x => !string.IsNullOrEmpty(x)).ToArray();
+            commandQueue = commandQueue.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 
-            akc = akc.Where(x => !x.StartsWith("//")).ToArray();
+            commandQueue = commandQueue.Where(x => !x.StartsWith("//")).ToArray();
 
-            tab_commandes_extra = akc[0].Split(',');
+            tab_commandes_extra = commandQueue[0].Split(',');
 
             tab_reponses_extra = new string[tab_commandes_extra.Length];
 
             // Each "Wait=N" line holds the step for N extra ticks. The N values are summed here so
             // the expected step count can be computed.
-            string[] tab_lignes = akc.Where(x => x.StartsWith("Wait")).ToArray();
+            string[] tab_lignes = commandQueue.Where(x => x.StartsWith("Wait")).ToArray();
 
             for (int i = 0; i < tab_lignes.Length; i++)
             {
@@ -80,51 +80,51 @@ namespace BelsaTia
                 elem += ";";
             }
 
-            ajk.WriteLine(elem);
+            logWriter.WriteLine(elem);
 
             date_debut = System.DateTime.Now;
             // One tick per second until a "Delay=" step changes the interval.
-            amg.Interval = 1000;
+            logTimer.Interval = 1000;
             // Step 1 is the first command, because step 0 is the header line.
-            akd = 1;
+            queueIndex = 1;
             // -1 means no Wait is counting down, so the next Wait line loads its count.
-            akf = -1;
+            timerTick = -1;
 
             // Total ticks needed = every kept line except the header, plus all wait counts. With a
-            // header, "GO=0", "Wait=3" and "AB=0", akc has 4 lines and nb_lignes is 3, so ake = 4
+            // header, "GO=0", "Wait=3" and "AB=0", commandQueue has 4 lines and nb_lignes is 3, so sequenceNumber = 4
             // + 3 - 1 = 6.
-            ake = akc.Length + nb_lignes - 1;
+            sequenceNumber = commandQueue.Length + nb_lignes - 1;
 
             // The flag is set and the timer enabled only after the writer, the header and all
             // counters exist. A tick therefore never sees a half-built state.
-            ajh = true;
+            exportDisabled = true;
 
-            apq.Enabled = true;
+            commandTimer.Enabled = true;
         }
         private void desenclenche_log_all()
         {
-            ajg = false;
-            ajk.Close();
+            isBusy = false;
+            logWriter.Close();
             Send("em=0");
             Send("su=0");
 
-            amg.Interval = log_interval;
+            logTimer.Interval = log_interval;
 
         }
         private void desenclenche_log_all_ext()
         {
-            apq.Enabled = false;
-            ajh = false;
-            ajk.Close();
+            commandTimer.Enabled = false;
+            exportDisabled = false;
+            logWriter.Close();
             Send("em=0");
 
-            amg.Interval = log_interval;
+            logTimer.Interval = log_interval;
         }
         private void arrete_log_fichier()
         {
-            ajf = false;
-            ajk.Close();
-            alr.Text = StringTable.qb(-415004716);
+            bufferLogging = false;
+            logWriter.Close();
+            debugButton.Text = StringTable.qb(-415004716);
         }
 
         #endregion
@@ -134,7 +134,7 @@ namespace BelsaTia
         #region fonctions relatives aux timers
         /// <summary>
         /// Builds one log row: elapsed time, then the last reply stored for each column command,
-        /// then any pending reply in ajp.
+        /// then any pending reply in lastCommand.
         /// </summary>
         private void execute_log()
         {
@@ -152,11 +152,11 @@ namespace BelsaTia
             }
 
             // prise en compte du message de réponse de la dernière commande
-            if (ajp != string.Empty)
+            if (lastCommand != string.Empty)
             {
-                W2log = W2log + ajp + ";";
+                W2log = W2log + lastCommand + ";";
                 // Cleared once written, so each reply appears in one row only.
-                ajp = string.Empty;
+                lastCommand = string.Empty;
             }
 
             // A row goes to the file only when there is at least one column and the last column
@@ -165,21 +165,21 @@ namespace BelsaTia
             {
                 if ("" != tab_reponses_extra[i - 1])
                 {
-                    if (ajf || ajh)
+                    if (bufferLogging || exportDisabled)
                     {
-                        ajk.WriteLine(W2log);
-                        ajk.Flush();
+                        logWriter.WriteLine(W2log);
+                        logWriter.Flush();
                     }
                 }
             }
 
-            if (ajg && ajq != LaserParams.Extended)
+            if (isBusy && laserParams != LaserParams.Extended)
             {
-                ajk.WriteLine(EncodeText(W2log, aji));
+                logWriter.WriteLine(EncodeText(W2log, commandIndex));
                 // The counter moves on after every encoded row, so each row is passed a different
                 // value to EncodeText.
-                aji++;
-                ajk.Flush();
+                commandIndex++;
+                logWriter.Flush();
             }
 
         }
@@ -191,51 +191,51 @@ namespace BelsaTia
         /// </summary>
         private void loop_function()
         {
-            string command = akc[akd];
+            string command = commandQueue[queueIndex];
             if (command.StartsWith("Delay="))
             {
                 // Seconds to milliseconds: "Delay=5" gives 5000 ms. It applies to all following
                 // ticks until another Delay step.
-                amg.Interval = (Convert.ToInt32(command.Split('=')[1])) * 1000;
-                akd++;
+                logTimer.Interval = (Convert.ToInt32(command.Split('=')[1])) * 1000;
+                queueIndex++;
             }
             else if (command.StartsWith("Wait"))
             {
                 // "Wait=3" takes 4 ticks: one to load 3, then 2, 1 and 0. This matches the count
-                // added into ake.
-                if (akf == -1)
+                // added into sequenceNumber.
+                if (timerTick == -1)
                 {
-                    akf = Convert.ToInt32(command.Split('=')[1]);
+                    timerTick = Convert.ToInt32(command.Split('=')[1]);
                 }
                 else
                 {
-                    akf--;
+                    timerTick--;
 
-                    if (akf == 0)
+                    if (timerTick == 0)
                     {
-                        akd++;
+                        queueIndex++;
                         // Takes the counter from 0 back to -1, so the next Wait line loads its own
                         // count.
-                        akf--;
+                        timerTick--;
                     }
                 }
             }
             else
             {
                 Send(command);
-                akd++;
+                queueIndex++;
             }
 
             // Past the last line the log stops itself and the label shows "Clear".
-            if (akd >= akc.Length)
+            if (queueIndex >= commandQueue.Length)
             {
-                alo.Text = "Clear";
+                commandTextBox.Text = "Clear";
                 desenclenche_log_all_ext();
             }
         }
 
         /// <summary>
-        /// The tick only raises akh. It does no port I/O and touches no control here, so it can be
+        /// The tick only raises isConnected. It does no port I/O and touches no control here, so it can be
         /// called from timer3_Tick's Elapsed event.
         /// </summary>
         private void timer_log_Tick(object sender, EventArgs e)
@@ -243,10 +243,10 @@ namespace BelsaTia
             if (IsPortOpen())
             {
                 // Any of the three log modes asks for a row. The encoded mode is not counted when
-                // ajq is LaserParams.Extended, matching the test in execute_log.
-                if (ajf || (ajg && ajq != LaserParams.Extended) || ajh)
+                // laserParams is LaserParams.Extended, matching the test in execute_log.
+                if (bufferLogging || (isBusy && laserParams != LaserParams.Extended) || exportDisabled)
                 {
-                    akh = true;
+                    isConnected = true;
                 }
             }
         }
@@ -262,14 +262,14 @@ namespace BelsaTia
         {
             try
             {
-                amc.Text = ama.Value.ToString();
-                if (ajm == 12 || ajm == 19)
+                frequencyLabel.Text = intensityTrackBar.Value.ToString();
+                if (pendingCommands == 12 || pendingCommands == 19)
                 {
-                    amc.Text += StringTable.qb(-414996329);
+                    frequencyLabel.Text += StringTable.qb(-414996329);
                 }
                 else
                 {
-                    amc.Text += ":";
+                    frequencyLabel.Text += ":";
                 }
             }
             catch { }
@@ -283,23 +283,23 @@ namespace BelsaTia
         {
             try
             {
-                if (ajm == 12 || ajm == 19)
+                if (pendingCommands == 12 || pendingCommands == 19)
                 {
-                    Send(StringTable.qb(-415004730) + ama.Value.ToString());
+                    Send(StringTable.qb(-415004730) + intensityTrackBar.Value.ToString());
                     string response = Send(StringTable.qb(-414992444));
                     // For these two modes the read-back is cut to the second space-separated
                     // token, then to its integer part. "X 42.5" becomes "42". A reply without that
                     // shape throws and is swallowed, leaving the slider where it is.
                     response = response.Split(' ')[1];
                     response = response.Split('.')[0];
-                    amc.Text = response + StringTable.qb(-414996329);
-                    ama.Value = Convert.ToInt32(response);
+                    frequencyLabel.Text = response + StringTable.qb(-414996329);
+                    intensityTrackBar.Value = Convert.ToInt32(response);
                 }
-                else if (Send(StringTable.qb(-414982008) + ama.Value.ToString()) == StringTable.qb(-415004686))
+                else if (Send(StringTable.qb(-414982008) + intensityTrackBar.Value.ToString()) == StringTable.qb(-415004686))
                 {
-                    amc.Text = Send(StringTable.qb(-414992691));
+                    frequencyLabel.Text = Send(StringTable.qb(-414992691));
                     // The read-back keeps only the text before '%'. "37%" sets the slider to 37.
-                    ama.Value = Convert.ToInt32(amc.Text.Split('%')[0]);
+                    intensityTrackBar.Value = Convert.ToInt32(frequencyLabel.Text.Split('%')[0]);
                 }
             }
             catch { }
@@ -311,7 +311,7 @@ namespace BelsaTia
         //Send the command highlighted in the menu box
         private void button1_Click(object sender, EventArgs e)
         {
-            switch(alq.Text)
+            switch(connectButton.Text)
             {
                 // "L" sends nothing, and any unknown text falls back to "GO=0".
                 case "A":           //ABORT
@@ -348,7 +348,7 @@ namespace BelsaTia
             // input.
             if ((e.KeyCode == Keys.Enter) | (e.KeyCode == Keys.Return))
             {
-                string textBox = amp.Text.Trim();
+                string textBox = scriptTextBox.Text.Trim();
                 string[] tab = textBox.Split(new char[] { '\n', '\r' });
 
                 String last_line;
@@ -358,7 +358,7 @@ namespace BelsaTia
                 } // discard previous lines
                 else
                 {
-                    last_line = amp.Text;
+                    last_line = scriptTextBox.Text;
                 }
 
                 // Keywords are tested in this order and matched anywhere in the line. A command
@@ -374,13 +374,13 @@ namespace BelsaTia
                     // First letter found wins: a line holding both "U" and "E" selects 1. A line
                     // with none of U, E or F selects 2.
                     if (last_line.Contains("U"))
-                        aka = 1;
+                        accessLevel = 1;
                     else if (last_line.Contains("E"))
-                        aka = 3;
+                        accessLevel = 3;
                     else if (last_line.Contains("F"))
-                        aka = 4;
+                        accessLevel = 4;
                     else
-                        aka = 2;
+                        accessLevel = 2;
 
                     PromptSaveFile();
                     return;
@@ -398,35 +398,35 @@ namespace BelsaTia
 
                 }
 
-                // Typed commands are not sent while ajg is set.
-                if (ajg != true)
+                // Typed commands are not sent while isBusy is set.
+                if (isBusy != true)
                 {
                     // The checked format button adds its prefix to the command. With none checked,
                     // the line is sent as typed.
-                    if (aml.Checked == true)
+                    if (pulsedRadio.Checked == true)
                     {
                         last_line = "Hex:" + last_line;
                     }
-                    else if (amk.Checked == true)
+                    else if (continuousRadio.Checked == true)
                     {
                         last_line = "Dec:" + last_line;
                     }
-                    else if (amn.Checked == true)
+                    else if (internalRadio.Checked == true)
                     {
                         last_line = "Mil:" + last_line;
                     }
-                    else if (amo.Checked == true)
+                    else if (standbyRadio.Checked == true)
                     {
                         last_line = "Asc:" + last_line;
                     }
 
-                    this.amp.Text += Send(last_line) + Environment.NewLine;
+                    this.scriptTextBox.Text += Send(last_line) + Environment.NewLine;
 
                     // Moves the caret to the end so the newest reply is visible and the next Enter
                     // reads the right line.
-                    amp.SelectionStart = amp.Text.Length;
-                    amp.SelectionLength = 0;
-                    amp.ScrollToCaret();
+                    scriptTextBox.SelectionStart = scriptTextBox.Text.Length;
+                    scriptTextBox.SelectionLength = 0;
+                    scriptTextBox.ScrollToCaret();
                     AppendLog(last_line);
                 }
             }
@@ -450,27 +450,27 @@ namespace BelsaTia
         {
             bool visible = false;
             // A height over 100 counts as unfolded. Folding sets 48 px, and unfolding restores the
-            // height kept in akq.
+            // height kept in panelHeight.
             if (this.Height > 100)
             {
                 this.Height = 48;
-                ana.Text = "＾";
+                startButton.Text = "＾";
                 visible = false;
             }
             else
             {
-                this.Height = akq;
-                ana.Text = "ˇ";
+                this.Height = panelHeight;
+                startButton.Text = "ˇ";
                 visible = true;
             }
             this.Invalidate();
-            ((MainForm)MdiParent).ki();
-            all.Visible = visible;
-            // Runs after all.Visible is set, so the layout sees the new visibility.
+            ((MainWindow)MdiParent).ki();
+            consoleGroup.Visible = visible;
+            // Runs after consoleGroup.Visible is set, so the layout sees the new visibility.
             ArrangeControls(visible);
-            ane.Visible = false;
-            ang.Visible = false;
-            amx.Focus();
+            modeGroup2.Visible = false;
+            fmGroup.Visible = false;
+            monitorLabel8.Focus();
         }
         #endregion
 
@@ -482,42 +482,42 @@ namespace BelsaTia
             // The rectangle is inset 1 px for a 2 px pen, so the whole border stays inside the
             // client area.
             Rectangle fond_recadrage = new Rectangle(1, 1, this.Width - 2, this.Height - 2);
-            Pen noir = new Pen(akp, 2);
+            Pen noir = new Pen(accentColor, 2);
 
             e.Graphics.DrawRectangle(noir, fond_recadrage);
 
-            amx.BackColor = akp;
+            monitorLabel8.BackColor = accentColor;
 
             e.Graphics.DrawRectangle(noir, fond_recadrage);
         }
 
         private void entete_MouseDown(object sender, MouseEventArgs e)
         {
-            aks = true;
-            akt = e.X;
-            aku = e.Y;
+            isStable = true;
+            minTemperature = e.X;
+            maxTemperature = e.Y;
         }
 
         private void entete_MouseUp(object sender, MouseEventArgs e)
         {
-            aks = false;
+            isStable = false;
         }
 
         private void entete_MouseMove(object sender, MouseEventArgs e)
         {
-            if (aks && !epingle)
+            if (isStable && !epingle)
             {
                 // Moves the form by the pointer's offset from where the button was pressed, so the
                 // grab point stays under the cursor. A pinned form does not move.
-                int top = this.Top + (e.Y - aku);
-                int left = this.Left + (e.X - akt);
+                int top = this.Top + (e.Y - maxTemperature);
+                int left = this.Left + (e.X - minTemperature);
                 Location = new System.Drawing.Point(left, top);
             }
         }
 
         private void epingle_Click(object sender, EventArgs e)
         {
-            MainForm parent = (MainForm)MdiParent;
+            MainWindow parent = (MainWindow)MdiParent;
             epingle = !epingle;
             if (!epingle)
             {
@@ -525,7 +525,7 @@ namespace BelsaTia
                 Location = new System.Drawing.Point((parent.Width - this.Width) / 2, (parent.Height - this.Height) / 2);
             }
             parent.ki();
-            amx.Focus();
+            monitorLabel8.Focus();
         }
         #endregion
 
@@ -535,16 +535,16 @@ namespace BelsaTia
         {
             // Tick requests and logging stop before the writer and port are closed, so no later
             // row is written to a closed stream.
-            akh = false;
-            akg = ConnectionState.Begin;
+            isConnected = false;
+            connectionState = ConnectionState.Begin;
 
             // desenclenche tout les fonctions de log
-            if (ajg)
+            if (isBusy)
             {
                 desenclenche_log_all();
             }
 
-            if (ajh)
+            if (exportDisabled)
             {
                 desenclenche_log_all_ext();
             }
@@ -640,7 +640,7 @@ namespace BelsaTia
 
             try
             {
-                ajl.Close();
+                debugLogWriter.Close();
             }
             catch
             {
@@ -673,7 +673,7 @@ namespace BelsaTia
                 try
                 {
                     Port_serie_isopen = false;
-                    akm.Dispose();
+                    serialLink.Dispose();
                 }
                 catch
                 { }
@@ -718,7 +718,7 @@ namespace BelsaTia
             // prise en compte de la copie dans la textbox
             if (e.Control && e.KeyCode == Keys.C)
             {
-                alo.Copy();
+                commandTextBox.Copy();
             }
         }
 
@@ -781,7 +781,7 @@ namespace BelsaTia
         #region evenements opmode1
         private void aom1ON_CheckedChanged(object sender, EventArgs e)
         {
-            if (anf.Checked)
+            if (shutterRadio.Checked)
             {
                 // When checked, the command depends on aom1_direct_mode. When unchecked, "C1S=0"
                 // is always sent.
@@ -803,7 +803,7 @@ namespace BelsaTia
 
         private void aom1OFF_CheckedChanged(object sender, EventArgs e)
         {
-            if (ani.Checked)
+            if (fmRadio2.Checked)
             {
                 Send("C3F=0");
             }
@@ -820,35 +820,35 @@ namespace BelsaTia
         {
             // The command is chosen from the button's current text. Changing these texts changes
             // which command the next click sends.
-            if (anm.Text.Contains("Activate"))
+            if (saveButton2.Text.Contains("Activate"))
             {
                 Send("AP=0");
-                anm.Text = "Option are now inactive";
-                anm.BackColor = Color.Orange;
+                saveButton2.Text = "Option are now inactive";
+                saveButton2.BackColor = Color.Orange;
             }
             else
             {
                 Send("DA=0");
-                anm.Text = "Option are now active";
-                anm.BackColor = Color.LightGreen;
+                saveButton2.Text = "Option are now active";
+                saveButton2.BackColor = Color.LightGreen;
             }
             maj_interface();
         }
 
         private void button5_Click(object sender, EventArgs e)
         {
-            // Same rule as above: the text of ann decides between "CB=0" and "CA=0".
-            if (ann.Text.Contains("Activate"))
+            // Same rule as above: the text of loadButton decides between "CB=0" and "CA=0".
+            if (loadButton.Text.Contains("Activate"))
             {
                 Send("CB=0");
-                ann.Text = "Change of power (-) are now inactive";
-                ann.BackColor = Color.Orange;
+                loadButton.Text = "Change of power (-) are now inactive";
+                loadButton.BackColor = Color.Orange;
             }
             else
             {
                 Send("CA=0");
-                ann.Text = "Change of power (-) are now active";
-                ann.BackColor = Color.LightGreen;
+                loadButton.Text = "Change of power (-) are now active";
+                loadButton.BackColor = Color.LightGreen;
             }
         }
         #endregion
@@ -856,12 +856,12 @@ namespace BelsaTia
         #region events mdual
         private void label1_MouseDown(object sender, EventArgs e)
         {
-            aln.Focus();
+            commandBox.Focus();
         }
 
         private void mdual1fib1_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (ano.Checked)
+            if (shutter1Switch.Checked)
             {
                 Send("Z1=0");
             }
@@ -874,7 +874,7 @@ namespace BelsaTia
 
         private void mdual1fib2_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (anq.Checked)
+            if (shutter2Switch.Checked)
             {
                 Send("Y1=0");
             }
@@ -887,7 +887,7 @@ namespace BelsaTia
 
         private void mdual2fib1_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (anr.Checked)
+            if (shutter3Switch.Checked)
             {
                 Send(StringTable.qb(-414981854));
             }
@@ -900,7 +900,7 @@ namespace BelsaTia
 
         private void mdual2fib2_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (ans.Checked)
+            if (shutter4Switch.Checked)
             {
                 Send(StringTable.qb(-414981686));
             }
@@ -915,7 +915,7 @@ namespace BelsaTia
         {
             try
             {
-                aos.Text = aou.Value.ToString();
+                mdaTextBox.Text = mdaTrackBar.Value.ToString();
             }
             catch { };
         }
@@ -924,20 +924,20 @@ namespace BelsaTia
         {
             // The power is set, then read back. Label and slider show the read-back rather than
             // the slider value.
-            Send("P1=" + aou.Value.ToString());
+            Send("P1=" + mdaTrackBar.Value.ToString());
             string response = Send("PD=0");
-            // A reply without ':' shows "unknown status" and resets the slider to 0.
-            if (response.Contains(":"))
+            // A reply without '%' shows "unknown status" and resets the slider to 0.
+            if (response.Contains("%"))
             {
                 response = response.Split('%')[0];
-                aos.Text = response;
-                // The read-back is parsed with akl and truncated to an int, so 12.9 becomes 12.
-                aou.Value = (int)Convert.ToDouble(response, akl);
+                mdaTextBox.Text = response;
+                // The read-back is parsed with numberFormat and truncated to an int, so 12.9 becomes 12.
+                mdaTrackBar.Value = (int)Convert.ToDouble(response, numberFormat);
             }
             else
             {
-                aos.Text = "unknown status";
-                aou.Value = 0;
+                mdaTextBox.Text = "unknown status";
+                mdaTrackBar.Value = 0;
             }
         }
 
@@ -945,25 +945,25 @@ namespace BelsaTia
         {
             try
             {
-                aow.Text = aoy.Value.ToString();
+                mdbTextBox.Text = mdbTrackBar.Value.ToString();
             }
             catch { }
         }
 
         private void mdual1fib2_pwr_MouseUp(object sender, MouseEventArgs e)
         {
-            Send("O1=" + aoy.Value.ToString());
+            Send("O1=" + mdbTrackBar.Value.ToString());
             string response = Send("OD=0");
-            if (response.Contains(":"))
+            if (response.Contains("%"))
             {
                 response = response.Split('%')[0];
-                aow.Text = response;
-                aoy.Value = (int)Convert.ToDouble(response, akl);
+                mdbTextBox.Text = response;
+                mdbTrackBar.Value = (int)Convert.ToDouble(response, numberFormat);
             }
             else
             {
-                aow.Text = "unknown status";
-                aoy.Value = 0;
+                mdbTextBox.Text = "unknown status";
+                mdbTrackBar.Value = 0;
             }
         }
 
@@ -973,18 +973,18 @@ namespace BelsaTia
             {
                 // The text is sent as typed. The box is then overwritten with the read-back, or
                 // with "unknown status".
-                Send("P1=" + aos.Text);
+                Send("P1=" + mdaTextBox.Text);
                 string response = Send("PD=0");
-                if (response.Contains(":"))
+                if (response.Contains("%"))
                 {
                     response = response.Split('%')[0];
-                    aos.Text = response;
-                    aou.Value = (int)Convert.ToDouble(response, akl);
+                    mdaTextBox.Text = response;
+                    mdaTrackBar.Value = (int)Convert.ToDouble(response, numberFormat);
                 }
                 else
                 {
-                    aos.Text = "unknown status";
-                    aou.Value = 0;
+                    mdaTextBox.Text = "unknown status";
+                    mdaTrackBar.Value = 0;
                 }
                 maj_interface();
             }
@@ -994,18 +994,18 @@ namespace BelsaTia
         {
             if ((e.KeyCode == Keys.Enter) | (e.KeyCode == Keys.Return))
             {
-                Send("O1=" + aow.Text);
+                Send("O1=" + mdbTextBox.Text);
                 string response = Send("OD=0");
-                if (response.Contains(":"))
+                if (response.Contains("%"))
                 {
                     response = response.Split('%')[0];
-                    aow.Text = response;
-                    aoy.Value = (int)Convert.ToDouble(response, akl);
+                    mdbTextBox.Text = response;
+                    mdbTrackBar.Value = (int)Convert.ToDouble(response, numberFormat);
                 }
                 else
                 {
-                    aow.Text = "unknown status";
-                    aoy.Value = 0;
+                    mdbTextBox.Text = "unknown status";
+                    mdbTrackBar.Value = 0;
                 }
             }
         }
@@ -1018,7 +1018,7 @@ namespace BelsaTia
         /// </summary>
         private void FSTM1_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aoi.Checked)
+            if (ga1Switch.Checked)
             {
                 Send("m1=0");
             }
@@ -1030,7 +1030,7 @@ namespace BelsaTia
 
         private void FSTM2_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aok.Checked)
+            if (ga2Switch.Checked)
             {
                 Send("l1=0");
             }
@@ -1042,7 +1042,7 @@ namespace BelsaTia
 
         private void FSTM3_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aon.Checked)
+            if (ga3Switch.Checked)
             {
                 Send("n1=0");
             }
@@ -1054,7 +1054,7 @@ namespace BelsaTia
 
         private void FSTM4_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aop.Checked)
+            if (ga4Switch.Checked)
             {
                 Send("p1=0");
             }
@@ -1068,7 +1068,7 @@ namespace BelsaTia
         #region events FLPM
         private void FLPM1_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (anw.Checked)
+            if (fm1Switch.Checked)
             {
                 Send("v1=0");
             }
@@ -1080,7 +1080,7 @@ namespace BelsaTia
 
         private void FLPM2_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (any.Checked)
+            if (fm2Switch.Checked)
             {
                 Send("u1=0");
             }
@@ -1092,7 +1092,7 @@ namespace BelsaTia
 
         private void FLPM3_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aoa.Checked)
+            if (fm3Switch.Checked)
             {
                 Send("t1=0");
             }
@@ -1104,7 +1104,7 @@ namespace BelsaTia
 
         private void FLPM4_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aoc.Checked)
+            if (fm4Switch.Checked)
             {
                 Send("w1=0");
             }
@@ -1116,7 +1116,7 @@ namespace BelsaTia
 
         private void FLPM5_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aoe.Checked)
+            if (fm5Switch.Checked)
             {
                 Send("r1=0");
             }
@@ -1128,7 +1128,7 @@ namespace BelsaTia
 
         private void FLPM6_on_CheckedChanged(object sender, EventArgs e)
         {
-            if (aog.Checked)
+            if (fm6Switch.Checked)
             {
                 Send("s1=0");
             }
@@ -1149,8 +1149,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineMDUAL1O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                apb.Text = BelsaTia.Properties.Settings.Default.MDUAL1_out1;
-                apa.Text = BelsaTia.Properties.Settings.Default.MDUAL1_out2;
+                mdual1Out1Label.Text = BelsaTia.Properties.Settings.Default.MDUAL1_out1;
+                mdual1Out2Label.Text = BelsaTia.Properties.Settings.Default.MDUAL1_out2;
             }
         }
 
@@ -1159,8 +1159,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineMDUAL2O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                apd.Text = BelsaTia.Properties.Settings.Default.MDUAL2_out1;
-                apc.Text = BelsaTia.Properties.Settings.Default.MDUAL2_out2;
+                mdual2Out1Label.Text = BelsaTia.Properties.Settings.Default.MDUAL2_out1;
+                mdual2Out2Label.Text = BelsaTia.Properties.Settings.Default.MDUAL2_out2;
             }
         }
 
@@ -1171,8 +1171,8 @@ namespace BelsaTia
             if (set_p.ShowDialog() == DialogResult.OK)
             {
                 // out1 becomes the unchecked text and out2 the checked text.
-                anw.OffText = BelsaTia.Properties.Settings.Default.FLPM1_out1;
-                anw.OnText = BelsaTia.Properties.Settings.Default.FLPM1_out2;
+                fm1Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM1_out1;
+                fm1Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM1_out2;
             }
         }
 
@@ -1181,8 +1181,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFLPM2O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                any.OffText = BelsaTia.Properties.Settings.Default.FLPM2_out1;
-                any.OnText = BelsaTia.Properties.Settings.Default.FLPM2_out2;
+                fm2Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM2_out1;
+                fm2Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM2_out2;
             }
         }
 
@@ -1191,8 +1191,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFLPM3O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aoa.OffText = BelsaTia.Properties.Settings.Default.FLPM3_out1;
-                aoa.OnText = BelsaTia.Properties.Settings.Default.FLPM3_out2;
+                fm3Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM3_out1;
+                fm3Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM3_out2;
             }
         }
 
@@ -1201,8 +1201,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFLPM4O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aoc.OffText = BelsaTia.Properties.Settings.Default.FLPM4_out1;
-                aoc.OnText = BelsaTia.Properties.Settings.Default.FLPM4_out2;
+                fm4Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM4_out1;
+                fm4Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM4_out2;
             }
         }
 
@@ -1211,8 +1211,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFLPM5O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aoe.OffText = BelsaTia.Properties.Settings.Default.FLPM5_out1;
-                aoe.OnText = BelsaTia.Properties.Settings.Default.FLPM5_out2;
+                fm5Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM5_out1;
+                fm5Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM5_out2;
             }
         }
 
@@ -1221,8 +1221,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFLPM6O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aog.OffText = BelsaTia.Properties.Settings.Default.FLPM6_out1;
-                aog.OnText = BelsaTia.Properties.Settings.Default.FLPM6_out2;
+                fm6Switch.OffText = BelsaTia.Properties.Settings.Default.FLPM6_out1;
+                fm6Switch.OnText = BelsaTia.Properties.Settings.Default.FLPM6_out2;
             }
         }
 
@@ -1231,8 +1231,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFSTM1O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aoi.OffText = BelsaTia.Properties.Settings.Default.FSTM1_out1;
-                aoi.OnText = BelsaTia.Properties.Settings.Default.FSTM1_out2;
+                ga1Switch.OffText = BelsaTia.Properties.Settings.Default.FSTM1_out1;
+                ga1Switch.OnText = BelsaTia.Properties.Settings.Default.FSTM1_out2;
             }
         }
 
@@ -1241,8 +1241,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFSTM2O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aok.OffText = BelsaTia.Properties.Settings.Default.FSTM2_out1;
-                aok.OnText = BelsaTia.Properties.Settings.Default.FSTM2_out2;
+                ga2Switch.OffText = BelsaTia.Properties.Settings.Default.FSTM2_out1;
+                ga2Switch.OnText = BelsaTia.Properties.Settings.Default.FSTM2_out2;
             }
         }
 
@@ -1251,8 +1251,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFSTM3O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aon.OffText = BelsaTia.Properties.Settings.Default.FSTM3_out1;
-                aon.OnText = BelsaTia.Properties.Settings.Default.FSTM3_out2;
+                ga3Switch.OffText = BelsaTia.Properties.Settings.Default.FSTM3_out1;
+                ga3Switch.OnText = BelsaTia.Properties.Settings.Default.FSTM3_out2;
             }
         }
 
@@ -1261,8 +1261,8 @@ namespace BelsaTia
             SettingsDialog set_p = new SettingsDialog("DefineFSTM4O1");
             if (set_p.ShowDialog() == DialogResult.OK)
             {
-                aop.OffText = BelsaTia.Properties.Settings.Default.FSTM4_out1;
-                aop.OnText = BelsaTia.Properties.Settings.Default.FSTM4_out2;
+                ga4Switch.OffText = BelsaTia.Properties.Settings.Default.FSTM4_out1;
+                ga4Switch.OnText = BelsaTia.Properties.Settings.Default.FSTM4_out2;
             }
         }
         #endregion

@@ -23,6 +23,23 @@ namespace BelsaTia
 
         private enum ConnectionState { Begin }
 
+        // Command names of the combiner. MDA and MDB are the read-backs that the older handlers of
+        // the same controls send ("PD=0", "OD=0"); the texts of the others are hidden commands, so
+        // they stand here as empty commands.
+        private const string MDA = "PD=0", MDB = "OD=0";
+        private const string X0 = "", X1 = "", X2 = "", X3 = "", X4 = "", X5 = "", X6 = "", E_COMMAND = "", DONE = "", EDONE = "";
+        private const string CONTROL = "", MODE = "", LOCK1 = "", LOCK2 = "", SAFETY = "", SAFETY2 = "", LOCK_EXT_PORST = "";
+        private const string MDA_ANALOG_LOCKING = "", MDB_ANALOG_LOCKING = "", ITEN = "", SIM_OUT = "", SAFETY_SD_OUT = "";
+        private const string SPEED = "", SPEEDC = "", PSET = "", PWSET = "", CCURVE = "", BTEMPSET = "", SPOW = "", PDA = "";
+        private const string Read_reset = "", SCON = "", SCFF = "", SSTT = "", REM = "";
+        private const string S0 = "", NA1 = "", NT1 = "", TRK = "", LKL = "", NA2 = "", NT2 = "", LCF = "", DOU3 = "", ML = "", CDN = "", CDA = "", OPF = "", W3H = "";
+        private const string XET = "", X0T = "", X1T = "", X2T = "", X3T = "", X4T = "", X5T = "", X6T = "", MODET = "", LOCK1T = "", CONTROLT = "";
+        private const string ABC1T = "", MDAT = "", HCD1T = "", ISAFE1T = "", MDA_ANALOG_LOCKING_T = "", ANALOG_1_PIN_7_T = "";
+        private const string XS1T = "", MDBT = "", ACCT = "", ACC_ANALOG_LOCKING_T = "", ANALOG_1_PIN_11_T = "";
+        private const string PDAT = "", GETPT = "", SKEWT = "", GETST = "", CCURVET = "", SPT = "", PDBT = "", LOCK2T = "", ABC2T = "", MAINTENANCET = "";
+        private const string MDB_ANALOG_LOCKING_T = "", XS2T = "", HCD2T = "", ISAFE2T = "", HCT = "";
+        private const string CDCT = "", SAFETYT = "", ANALOG_2_PIN_7_T = "", ANALOG_2_PIN_11_T = "", OUTPUT_INDICATORT = "";
+
         public string PortRS232 = string.Empty;
         public Combiner Comb;
         private int ethernetRetryCount;
@@ -335,21 +352,21 @@ namespace BelsaTia
             this.serialLink = new SerialLink(StringTable.qb(-414995310) + this.PortRS232, 0x1c200, SerialLink.Parity.ModeBin, SerialLink.StopBits.None);
             try
             {
-                this.serialLink.pq(800);
-                this.serialLink.btj();
+                this.serialLink.SetTimeout(800);
+                this.serialLink.Open();
                 this.Port_serie_isopen = true;
                 Thread.Sleep(0x19);
-                this.serialLink.pr(StringTable.qb(-414996339));
-                string str = this.serialLink.pq().Trim();
-                this.serialLink.pr(StringTable.qb(-414996142));
-                str = this.serialLink.pq().Trim();
+                this.serialLink.WriteLine(StringTable.qb(-414996339));
+                string str = this.serialLink.ReadLine().Trim();
+                this.serialLink.WriteLine(StringTable.qb(-414996142));
+                str = this.serialLink.ReadLine().Trim();
                 if (!str.Contains(StringTable.qb(-415001516)))
                 {
                     // The model type is the part of the reply before the first '-', after the
                     // stripped token has been removed.
                     this.type = str.Replace(StringTable.qb(-415000991), string.Empty).Split(new char[] { '-' })[0];
-                    this.serialLink.pr(StringTable.qb(-414996131));
-                    this.deviceIdentity = this.serialLink.pq().Trim();
+                    this.serialLink.WriteLine(StringTable.qb(-414996131));
+                    this.deviceIdentity = this.serialLink.ReadLine().Trim();
                     this.Text = this.deviceIdentity;
                 }
                 else

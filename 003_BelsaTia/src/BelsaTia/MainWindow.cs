@@ -21,6 +21,7 @@ namespace BelsaTia
             WindowState = FormWindowState.Maximized;
             menu.Items.Add(new ToolStripMenuItem("Settings", null, (s, e) => OpenSettings()));
             menu.Items.Add(new ToolStripMenuItem("Firmware update", null, (s, e) => new FirmwareUpdateForm { MdiParent = this }.Show()));
+            windowsMenu.DropDownOpening += (s, e) => mettreAJourMenuRapide();
             menu.Items.Add(windowsMenu);
             menu.Items.Add(new ToolStripMenuItem("About", null, (s, e) => new AboutForm().ShowDialog(this)));
             MainMenuStrip = menu;

@@ -293,25 +293,25 @@ namespace BelsaTia
             string longueur_onde = StringTable.qb(-414996764);
             try
             {
-                port.pq(800u);
-                port.btj();
+                port.SetTimeout(800u);
+                port.Open();
                 port_ouvert = true;
                 demandee = true;
                 // Short pause after opening before the first query.
                 System.Threading.Thread.Sleep(25);
-                port.pr(StringTable.qb(-415000883));
+                port.WriteLine(StringTable.qb(-415000883));
                 // Each query here is followed by an extra read, the same two-line reply pattern
                 // used everywhere on this link.
-                string serie = port.pq().Trim();
+                string serie = port.ReadLine().Trim();
                 serial_number = serie;
-                port.pq();
-                port.pr(StringTable.qb(-414975983));
-                string reponse = port.pq().Trim();
-                port.pq();
+                port.ReadLine();
+                port.WriteLine(StringTable.qb(-414975983));
+                string reponse = port.ReadLine().Trim();
+                port.ReadLine();
                 longueur_onde = reponse.Trim();
-                port.pr(StringTable.qb(-414975956));
-                string puissance = port.pq().Trim();
-                port.pq();
+                port.WriteLine(StringTable.qb(-414975956));
+                string puissance = port.ReadLine().Trim();
+                port.ReadLine();
                 double valeur = 0d;
                 valeur = System.Convert.ToDouble(puissance, number_format);
                 if (valeur > 0d)
@@ -717,11 +717,11 @@ namespace BelsaTia
                     {
                         if (query_phase == QueryPhase.StatusSerial)
                         {
-                            table_reponses[test_cmdes] = port.pq().Trim();
+                            table_reponses[test_cmdes] = port.ReadLine().Trim();
                             // Each reply is followed by a second line that is read and discarded,
                             // so the next read starts on the next command's answer. Every serial
                             // send in this class is followed by this pair of reads.
-                            port.pq();
+                            port.ReadLine();
                             if (table_reponses[test_cmdes] == StringTable.qb(-414996850))
                             {
                                 index_watchdog++;
@@ -733,8 +733,8 @@ namespace BelsaTia
                         }
                         else
                         {
-                            tab_reponses_extra[test_cmdes] = port.pq().Trim();
-                            port.pq();
+                            tab_reponses_extra[test_cmdes] = port.ReadLine().Trim();
+                            port.ReadLine();
                             if (tab_commandes_extra[test_cmdes].ToLower() != @"sn?")
                             {
                                 tab_reponses_extra[test_cmdes] = split2(tab_reponses_extra[test_cmdes]);
@@ -751,14 +751,14 @@ namespace BelsaTia
                     }
                     if (val != string.Empty)
                     {
-                        port.pr(val);
+                        port.WriteLine(val);
                     }
                     else
                     {
-                        port.pr(StringTable.qb(-414996778));
+                        port.WriteLine(StringTable.qb(-414996778));
                     }
-                    string retour = port.pq().Trim();
-                    port.pq();
+                    string retour = port.ReadLine().Trim();
+                    port.ReadLine();
                     if (retour == StringTable.qb(-414996850))
                     {
                         index_watchdog++;
@@ -774,7 +774,7 @@ namespace BelsaTia
                             if (test_cmdes < table_reponses.Length - 1)
                             {
                                 test_cmdes++;
-                                port.pr(table_commandes[test_cmdes]);
+                                port.WriteLine(table_commandes[test_cmdes]);
                             }
                             else
                             {
@@ -785,7 +785,7 @@ namespace BelsaTia
                         else if (test_cmdes < tab_commandes_extra.Length - 1)
                         {
                             test_cmdes++;
-                            port.pr(tab_commandes_extra[test_cmdes]);
+                            port.WriteLine(tab_commandes_extra[test_cmdes]);
                         }
                         else
                         {
@@ -2341,8 +2341,8 @@ namespace BelsaTia
                         }
                         try
                         {
-                            table_reponses[test_cmdes] = port.pq().Trim();
-                            port.pq();
+                            table_reponses[test_cmdes] = port.ReadLine().Trim();
+                            port.ReadLine();
                             if (table_reponses[test_cmdes] == StringTable.qb(-414996850))
                             {
                                 index_watchdog++;
@@ -2361,7 +2361,7 @@ namespace BelsaTia
                             test_cmdes++;
                             try
                             {
-                                port.pr(table_commandes[test_cmdes]);
+                                port.WriteLine(table_commandes[test_cmdes]);
                             }
                             catch
                             {
@@ -2384,8 +2384,8 @@ namespace BelsaTia
                         {
                             try
                             {
-                                tab_reponses_extra[test_cmdes] = port.pq().Trim();
-                                port.pq();
+                                tab_reponses_extra[test_cmdes] = port.ReadLine().Trim();
+                                port.ReadLine();
                                 if (tab_commandes_extra[test_cmdes].ToLower() != @"sn?")
                                 {
                                     tab_reponses_extra[test_cmdes] = split2(tab_reponses_extra[test_cmdes]);
@@ -2408,7 +2408,7 @@ namespace BelsaTia
                                 test_cmdes++;
                                 try
                                 {
-                                    port.pr(tab_commandes_extra[test_cmdes]);
+                                    port.WriteLine(tab_commandes_extra[test_cmdes]);
                                 }
                                 catch
                                 {
@@ -2424,13 +2424,13 @@ namespace BelsaTia
                         }
                         break;
                     }
-                // Idle starts a new status cycle only when timer1 has set demandee. test_cmdes
-                // restarts at 0 and the first command is sent here; later commands follow in the
-                // phase cases above.
+                // Idle starts a new status cycle when timer1 has set demandee, else an extra cycle
+                // when timer2 has set sauvegarde_demandee. test_cmdes restarts at 0 and the first
+                // command is sent here; later commands follow in the phase cases above.
                 case QueryPhase.Idle:
                 default:
                     {
-                        if (!demandee)
+                        if (!demandee && !sauvegarde_demandee)
                         {
                             break;
                         }
@@ -2499,7 +2499,7 @@ namespace BelsaTia
                             {
                                 try
                                 {
-                                    port.pr(table_commandes[test_cmdes]);
+                                    port.WriteLine(table_commandes[test_cmdes]);
                                 }
                                 catch
                                 {
@@ -2513,7 +2513,7 @@ namespace BelsaTia
                             {
                                 try
                                 {
-                                    port.pr(tab_commandes_extra[test_cmdes]);
+                                    port.WriteLine(tab_commandes_extra[test_cmdes]);
                                 }
                                 catch
                                 {

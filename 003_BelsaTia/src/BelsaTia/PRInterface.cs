@@ -586,7 +586,7 @@ namespace BelsaTia
             int maxPower = 100;
             int temp_p;
             int temp_maxPower;
-            if (int.TryParse(responseValues[4], out temp_p))
+            if (int.TryParse(commands_monitoring_value[0], out temp_p))
                 p = temp_p;
             if (int.TryParse(commands_monitoring_value[1], out temp_maxPower))
                 maxPower = temp_maxPower;
@@ -596,7 +596,7 @@ namespace BelsaTia
                 Bar_timer.Value = 100;
             label_timer.Text = "P = " + p.ToString() + " / " + maxPower.ToString() + " mW";
 
-            string power_value = responseValues[2].Split(new char[] { ' ' })[0];
+            string power_value = commands_monitoring_value[0].Split(new char[] { ' ' })[0];
             label_puissance3.Text = power_value;
             double target;
             try

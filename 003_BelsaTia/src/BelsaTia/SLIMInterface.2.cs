@@ -29,6 +29,8 @@ namespace BelsaTia
 
         public string PortRS232 = string.Empty;
 
+        private const string Inconnue = "Inconnue";
+
         public int vitesse_com = 38400;
 
         public int log_interval = 1000;

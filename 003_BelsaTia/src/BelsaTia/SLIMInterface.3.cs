@@ -111,7 +111,7 @@ namespace BelsaTia
                 if (isDirty)
                 {
                     string str_date = DateTime.Now.Month + "-" + DateTime.Now.Day + "-" + DateTime.Now.Hour + "h" + DateTime.Now.Minute;
-                    debugWriter = new StreamWriter(lastReply + "\\debug_" + entete + "-" + str_date + ".txt");
+                    debugWriter = new StreamWriter(lastReply + "\\debug_" + entete.Trim() + "-" + str_date + ".txt");
                     date_debut_debug = DateTime.Now;
                 }
             }
@@ -152,8 +152,8 @@ namespace BelsaTia
 
             try
             {
-                // An 800 ms read timeout bounds every ReadExisting during identification.
-                laserLink.SetReadTimeout(800u);
+                // An 800 ms read timeout bounds every ReadLine during identification.
+                laserLink.SetTimeout(800u);
                 laserLink.Open();
                 Port_serie_isopen = true;
                 isLoggingEnabled = true;
@@ -162,12 +162,12 @@ namespace BelsaTia
                 Thread.Sleep(25);
 
 
-                laserLink.Write("?NHOURS");
-                string lasername = laserLink.ReadExisting().Trim();
+                laserLink.WriteLine("?NHOURS");
+                string lasername = laserLink.ReadLine().Trim();
 
 
-                laserLink.Write("INFOS?");
-                string info_modele = laserLink.ReadExisting().Trim();
+                laserLink.WriteLine("INFOS?");
+                string info_modele = laserLink.ReadLine().Trim();
 
                 if (!info_modele.Contains("ERROR"))
                 {
@@ -221,8 +221,8 @@ namespace BelsaTia
                     this.Text = Port_RS232 + " ";
                 }
 
-                laserLink.Write("GETSERIAL");
-                string numeroserie = laserLink.ReadExisting().Trim();
+                laserLink.WriteLine("GETSERIAL");
+                string numeroserie = laserLink.ReadLine().Trim();
 
                 if (numeroserie.Contains("SLIM"))
                 {
@@ -234,15 +234,15 @@ namespace BelsaTia
                     fileNamePrefix = Inconnue;
 
                     // effacage buffer bug
-                    laserLink.Write("AFREQ?");
+                    laserLink.WriteLine("AFREQ?");
                     // The reply is read twice to empty whatever is left in the receive buffer
                     // before GETVERSION.
-                    lasername = laserLink.ReadExisting().Trim();
+                    lasername = laserLink.ReadLine().Trim();
 
-                    lasername = laserLink.ReadExisting().Trim();
+                    lasername = laserLink.ReadLine().Trim();
 
-                    laserLink.Write("GETVERSION");
-                    lasername = laserLink.ReadExisting().Trim();
+                    laserLink.WriteLine("GETVERSION");
+                    lasername = laserLink.ReadLine().Trim();
                 }
 
             }
@@ -348,7 +348,7 @@ namespace BelsaTia
 
             refreshTimer.Enabled = true;
             pollTimer.Enabled = true;
-            GetSlimError.Enabled = true;
+            watchdogTimer.Enabled = true;
         }
         #endregion
 
@@ -1098,7 +1098,7 @@ namespace BelsaTia
                                     // Replies to the identification sequence go into
                                     // defaultAnswers at the same index as the command in
                                     // commandSetPrimary that produced them.
-                                    defaultAnswers[commandIndex2] = laserLink.ReadExisting().Trim();
+                                    defaultAnswers[commandIndex2] = laserLink.ReadLine().Trim();
 
                                     // A run of "ERROR" replies raises errorCount. Any other reply
                                     // resets it to 0, so only consecutive failures count toward
@@ -1116,7 +1116,7 @@ namespace BelsaTia
                                     // Valeur lue dans le tableau des valeurs slim
                                     if (pendingRequest == CommandFrame.Internal)
                                     {
-                                        tab_rx_int[commandIndex2] = laserLink.ReadExisting().Trim();
+                                        tab_rx_int[commandIndex2] = laserLink.ReadLine().Trim();
 
                                         // Commands literally named "none" keep their raw reply.
                                         // Any other reply is reduced by StripResponse to the value
@@ -1138,7 +1138,7 @@ namespace BelsaTia
                                     }
                                     else
                                     {
-                                        tab_reponses_extra[commandIndex2] = laserLink.ReadExisting().Trim();
+                                        tab_reponses_extra[commandIndex2] = laserLink.ReadLine().Trim();
 
                                         if ((tab_commandes_extra[commandIndex2]).ToLower() != "none")
                                         {
@@ -1164,17 +1164,17 @@ namespace BelsaTia
                             {
                                 // The device is sent a single space when there is no text, so
                                 // every call still writes something and reads one reply.
-                                laserLink.Write(tx_message);
+                                laserLink.WriteLine(tx_message);
                             }
                             else
                             {
-                                laserLink.Write(" ");
+                                laserLink.WriteLine(" ");
                             }
 
 
                             // On lit la réponse du laser
                             Thread.Sleep(5);
-                            returnedMessage = laserLink.ReadExisting().Trim();
+                            returnedMessage = laserLink.ReadLine().Trim();
 
                             // On test si on est en time out
                             if (returnedMessage == "ERROR")
@@ -1192,7 +1192,7 @@ namespace BelsaTia
                                     {
                                         commandIndex2++;
                                         // commande en cours
-                                        laserLink.Write(commandSetPrimary[commandIndex2]);
+                                        laserLink.WriteLine(commandSetPrimary[commandIndex2]);
                                     }
                                     else
                                     {
@@ -1202,7 +1202,7 @@ namespace BelsaTia
                                         if (interface_interne)
                                         {
                                             commandIndex2 = 0;
-                                            laserLink.Write(tab_tx_int[commandIndex2]);
+                                            laserLink.WriteLine(tab_tx_int[commandIndex2]);
                                             pendingRequest = CommandFrame.Internal;
 
                                         }
@@ -1222,7 +1222,7 @@ namespace BelsaTia
                                         {
                                             commandIndex2++;
                                             // commande en cours
-                                            laserLink.Write(tab_tx_int[commandIndex2]);
+                                            laserLink.WriteLine(tab_tx_int[commandIndex2]);
                                         }
                                         else
                                         {
@@ -1239,7 +1239,7 @@ namespace BelsaTia
                                         {
                                             commandIndex2++;
                                             // commande en cours
-                                            laserLink.Write(tab_commandes_extra[commandIndex2]);
+                                            laserLink.WriteLine(tab_commandes_extra[commandIndex2]);
                                         }
                                         else
                                         {

@@ -112,7 +112,7 @@ namespace BelsaTia
 				    	};
 				    
 				    var parent = (MainWindow)this.MdiParent;
-				    Head_slider.Location = new Point( parent.Left_parameters_width(), parent.Top_parameters_height() );
+				    Head_slider.Location = new Point( parent.NextChildLeft(), parent.NextChildTop() );
 
 				    Head_slider.Show();
 			    }

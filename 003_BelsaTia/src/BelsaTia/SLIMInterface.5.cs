@@ -256,7 +256,7 @@ namespace BelsaTia
 					{
 						if (!int.TryParse(parent_lncc.Send(StringDecoder.qb(-414995105)), out watchdog)) modeGroupBox.Visible = false;
 					}
-					else if (statusCode == 5)
+					else if (statusCode >= 3)
 					{
 						string watchdog_str = parent_lncc.Send(StringDecoder.qb(-414996823) + statusCode.ToString());
 	                    // Only replies containing the marker are parsed. The value is the text

@@ -15,9 +15,10 @@ namespace BelsaTia
             date_debut = DateTime.Now;
 
             // The name holds month, day, hour and minute but no year. Two logs started in the same
-            // minute would collide, and the suffix below resolves that.
+            // minute would collide, and the suffix below resolves that. The title's line break,
+            // '/' and ':' ("488\n S/N : ...") cannot stand in a file name and become '_'.
             string date_maintenant = DateTime.Now.Month.ToString("00") + "_" + DateTime.Now.Day.ToString("00") + "_" + DateTime.Now.Hour.ToString("00") + "h" + DateTime.Now.Minute.ToString("00");
-            string nom_log = this.Text.Replace("Stablize", "Log").Replace(' ', '_') + "_" + date_maintenant + ".dat";
+            string nom_log = string.Join("_", this.Text.Replace("Stablize", "Log").Replace(' ', '_').Split('\n', '\r', '/', ':')) + "_" + date_maintenant + ".dat";
 
             if (Directory.Exists(lastReply) && lastReply != string.Empty)
             {
@@ -249,7 +250,7 @@ namespace BelsaTia
             readButton.Visible = false;
             exportProgressBar.Value = 0;
             exportProgressBar.Visible = true;
-            currentState = LaserParams.Starting;
+            currentState = ConnectionState.Initialize;
             pollTimer.Interval = 1000;
             isBusy = true;
         }
@@ -416,7 +417,8 @@ namespace BelsaTia
             // Ends the parameter log before the writer is reused for the sweep file. If the save
             // dialog is cancelled, the writer stays closed and the command phase never starts.
             isConnected = false;
-            logWriter.Close();
+            if (logWriter != null)
+                logWriter.Close();
 
             saveConfigDialog.InitialDirectory = outputDirectory;
             saveConfigDialog.FileName = nom_fichier;
@@ -649,7 +651,7 @@ namespace BelsaTia
 
             PlotForm f = new PlotForm(this, this.Name) { MdiParent = this.MdiParent };
             MainWindow parent = (MainWindow)this.MdiParent;
-            f.Location = new Point(parent.kj(), parent.bte());
+            f.Location = new Point(parent.NextChildLeft(), parent.NextChildTop());
             f.Show();
         }
 
@@ -924,7 +926,7 @@ namespace BelsaTia
                 // isCalibrated is raised only while the device is connected and some log or
                 // command phase is active. A timed log counts only once it is past Starting and
                 // Waiting.
-                if (isConnected || (isBusy && currentState != LaserParams.Starting && currentState != LaserParams.Waiting) || isBusy2 || isCommandPhase)
+                if (isConnected || (isBusy && currentState != ConnectionState.Initialize && currentState != ConnectionState.DumpMemory) || isBusy2 || isCommandPhase)
                 {
                     isCalibrated = true;
                 }

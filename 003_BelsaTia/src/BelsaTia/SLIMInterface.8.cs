@@ -232,10 +232,8 @@ namespace BelsaTia
       {
         str = str + StringDecoder.qb(-414997026);
       }
-      // index equals pointCounter after the padding loop, so this reads
-      // tab_reponses_extra[pointCounter]. That array must hold more entries than the number of
-      // completed ramp points.
-      if ((StringDecoder.qb(-414996850) != tab_reponses_extra[index]) && isCommandPhase)
+      // The line is skipped when the reply to the last command equals the error marker.
+      if ((StringDecoder.qb(-414996850) != tab_reponses_extra[tab_commandes_extra.Length - 1]) && isCommandPhase)
       {
         try
         {
@@ -451,7 +449,7 @@ namespace BelsaTia
           {
             try
             {
-              defaultAnswers[commandIndex2] = laserLink.pq().Trim();
+              defaultAnswers[commandIndex2] = laserLink.ReadLine().Trim();
               if (defaultAnswers[commandIndex2] == StringDecoder.qb(-414996850))
               {
                 errorCount++;
@@ -474,7 +472,7 @@ namespace BelsaTia
               commandIndex2++;
               try
               {
-                laserLink.pr(commandSetPrimary[commandIndex2]);
+                laserLink.WriteLine(commandSetPrimary[commandIndex2]);
               }
               catch
               {
@@ -489,7 +487,7 @@ namespace BelsaTia
               commandIndex2 = 0;
               try
               {
-                laserLink.pr(tab_tx_int[commandIndex2]);
+                laserLink.WriteLine(tab_tx_int[commandIndex2]);
               }
               catch
               {
@@ -510,7 +508,7 @@ namespace BelsaTia
           {
             try
             {
-              tab_rx_int[commandIndex2] = laserLink.pq().Trim();
+              tab_rx_int[commandIndex2] = laserLink.ReadLine().Trim();
               if (tab_tx_int[commandIndex2].ToLower() != StringDecoder.qb(-414995118))
               {
                 tab_rx_int[commandIndex2] = StripResponse(tab_rx_int[commandIndex2]);
@@ -533,7 +531,7 @@ namespace BelsaTia
               commandIndex2++;
               try
               {
-                laserLink.pr(tab_tx_int[commandIndex2]);
+                laserLink.WriteLine(tab_tx_int[commandIndex2]);
               }
               catch
               {
@@ -554,7 +552,7 @@ namespace BelsaTia
           {
             try
             {
-              tab_reponses_extra[commandIndex2] = laserLink.pq().Trim();
+              tab_reponses_extra[commandIndex2] = laserLink.ReadLine().Trim();
               if (tab_commandes_extra[commandIndex2].ToLower() != StringDecoder.qb(-414995118))
               {
                 tab_reponses_extra[commandIndex2] = StripResponse(tab_reponses_extra[commandIndex2]);
@@ -577,7 +575,7 @@ namespace BelsaTia
               commandIndex2++;
               try
               {
-                laserLink.pr(tab_commandes_extra[commandIndex2]);
+                laserLink.WriteLine(tab_commandes_extra[commandIndex2]);
               }
               catch
               {
@@ -699,7 +697,7 @@ namespace BelsaTia
               {
                 try
                 {
-                  laserLink.pr(commandSetPrimary[commandIndex2]);
+                  laserLink.WriteLine(commandSetPrimary[commandIndex2]);
                 }
                 catch
                 {
@@ -711,7 +709,7 @@ namespace BelsaTia
               {
                 try
                 {
-                  laserLink.pr(tab_commandes_extra[commandIndex2]);
+                  laserLink.WriteLine(tab_commandes_extra[commandIndex2]);
                 }
                 catch
                 {

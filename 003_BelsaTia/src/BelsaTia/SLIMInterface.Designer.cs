@@ -81,7 +81,7 @@ namespace BelsaTia
             this.exportProgressBar = new System.Windows.Forms.ProgressBar();
             this.openConfigDialog = new System.Windows.Forms.OpenFileDialog();
             this.uiTimer = new System.Windows.Forms.Timer(this.components);
-            this.buzzTimer = new System.Timers.Timer();
+            this.watchdogTimer = new System.Timers.Timer();
             this.watchdogLabel = new System.Windows.Forms.Label();
             this.loadButton = new System.Windows.Forms.Button();
             this.saveButton = new System.Windows.Forms.Button();
@@ -157,7 +157,7 @@ namespace BelsaTia
             ((System.ComponentModel.ISupportInitialize)(this.countUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.intervalUpDown)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.buzzTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.watchdogTimer)).BeginInit();
             this.modeGroupBox.SuspendLayout();
             this.progressGroup.SuspendLayout();
             this.SuspendLayout();
@@ -940,11 +940,11 @@ namespace BelsaTia
             this.uiTimer.Interval = 5;
             this.uiTimer.Tick += new System.EventHandler(this.HandleQuietEvent);
             // 
-            // buzzTimer
+            // watchdogTimer
             // 
-            this.buzzTimer.Interval = 5D;
-            this.buzzTimer.SynchronizingObject = this;
-            this.buzzTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.RunCommandStateMachine);
+            this.watchdogTimer.Interval = 5D;
+            this.watchdogTimer.SynchronizingObject = this;
+            this.watchdogTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.RunCommandStateMachine);
             // 
             // watchdogLabel
             // 
@@ -1735,7 +1735,7 @@ namespace BelsaTia
             ((System.ComponentModel.ISupportInitialize)(this.countUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.intervalUpDown)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.buzzTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.watchdogTimer)).EndInit();
             this.modeGroupBox.ResumeLayout(false);
             this.modeGroupBox.PerformLayout();
             this.progressGroup.ResumeLayout(false);

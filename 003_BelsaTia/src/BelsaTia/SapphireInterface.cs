@@ -260,21 +260,21 @@ namespace BelsaTia
             string reponse = StringTable.qb(-414996764);
             try
             {
-                port_serie.pq(800u);
-                port_serie.btj();
+                port_serie.SetTimeout(800u);
+                port_serie.Open();
                 port_ouvert = true;
                 maj_demandee = true;
                 // A short pause after opening the port, before the first command.
                 Thread.Sleep(25);
-                port_serie.pr(StringTable.qb(-414989452));
-                port_serie.pq();
-                port_serie.pr(StringTable.qb(-414989481));
+                port_serie.WriteLine(StringTable.qb(-414989452));
+                port_serie.ReadLine();
+                port_serie.WriteLine(StringTable.qb(-414989481));
                 // Only the part of the serial number before the first '.' is kept.
-                numero_serie = port_serie.pq().Trim().Split(new char[] { '.' })[0];
-                port_serie.pr(StringTable.qb(-414989465));
-                int.TryParse(port_serie.pq().Trim(), out puissance_max);
-                port_serie.pr(StringTable.qb(-414989540));
-                reponse = port_serie.pq().Trim();
+                numero_serie = port_serie.ReadLine().Trim().Split(new char[] { '.' })[0];
+                port_serie.WriteLine(StringTable.qb(-414989465));
+                int.TryParse(port_serie.ReadLine().Trim(), out puissance_max);
+                port_serie.WriteLine(StringTable.qb(-414989540));
+                reponse = port_serie.ReadLine().Trim();
             }
             catch
             {
@@ -665,7 +665,7 @@ namespace BelsaTia
                     {
                         if (etat_acqui == EtatAcquisition.LectureSerie)
                         {
-                            tab_reponses[index_cmd] = port_serie.pq().Trim();
+                            tab_reponses[index_cmd] = port_serie.ReadLine().Trim();
                             if (tab_reponses[index_cmd] == StringTable.qb(-414996850))
                             {
                                 nb_erreurs++;
@@ -677,7 +677,7 @@ namespace BelsaTia
                         }
                         else
                         {
-                            tab_reponses_extra[index_cmd] = port_serie.pq().Trim();
+                            tab_reponses_extra[index_cmd] = port_serie.ReadLine().Trim();
                             // Replies to extra commands are trimmed to their value part, except
                             // for the one command compared here, which is kept whole.
                             if (tab_commandes_extra[index_cmd].ToLower() != StringTable.qb(-414995118))
@@ -696,14 +696,14 @@ namespace BelsaTia
                     }
                     if (commande != string.Empty)
                     {
-                        port_serie.pr(commande);
+                        port_serie.WriteLine(commande);
                     }
                     else
                     {
-                        port_serie.pr(StringTable.qb(-414996778));
+                        port_serie.WriteLine(StringTable.qb(-414996778));
                     }
                     Thread.Sleep(5);
-                    string reponse = port_serie.pq().Trim();
+                    string reponse = port_serie.ReadLine().Trim();
                     if (reponse == StringTable.qb(-414996850))
                     {
                         nb_erreurs++;
@@ -718,7 +718,7 @@ namespace BelsaTia
                             if (index_cmd < tab_reponses.Length - 1)
                             {
                                 index_cmd++;
-                                port_serie.pr(tab_commandes[index_cmd]);
+                                port_serie.WriteLine(tab_commandes[index_cmd]);
                             }
                             else
                             {
@@ -731,7 +731,7 @@ namespace BelsaTia
                         else if (index_cmd < tab_commandes_extra.Length - 1)
                         {
                             index_cmd++;
-                            port_serie.pr(tab_commandes_extra[index_cmd]);
+                            port_serie.WriteLine(tab_commandes_extra[index_cmd]);
                         }
                         else
                         {
@@ -2230,10 +2230,9 @@ namespace BelsaTia
                     float valeur;
                     try
                     {
+                        // The typed value is sent in the unit it is read in. An unparsable entry
+                        // sends 0.
                         valeur = float.Parse(textBoxPuiss.Text);
-                        // The typed value is divided by 1000 before sending. Example: 250 is sent
-                        // as 0.25. An unparsable entry sends 0.
-                        valeur /= 1000f;
                     }
                     catch
                     {
@@ -2256,9 +2255,8 @@ namespace BelsaTia
             }
             else
             {
-                // Slider positions follow the same /1000 scaling. The 200 ms pause gives the unit
-                // time before maj_interface reads back.
-                float valeur = trackBarPuiss.Value / 1000f;
+                // The 200 ms pause gives the unit time before maj_interface reads back.
+                float valeur = trackBarPuiss.Value;
                 string param = valeur.ToString(StringTable.qb(-415006564), nfi);
                 Send(StringTable.qb(-415006481) + param);
                 Thread.Sleep(200);
@@ -2391,7 +2389,7 @@ namespace BelsaTia
                             {
                                 // On the serial link only the command is written here. Its reply
                                 // is read on the next tick in LectureSerie.
-                                port_serie.pr(tab_commandes[index_cmd]);
+                                port_serie.WriteLine(tab_commandes[index_cmd]);
                             }
                             catch
                             {
@@ -2453,7 +2451,7 @@ namespace BelsaTia
                     {
                         try
                         {
-                            tab_reponses[index_cmd] = port_serie.pq().Trim();
+                            tab_reponses[index_cmd] = port_serie.ReadLine().Trim();
                             if (tab_reponses[index_cmd] == StringTable.qb(-414996850))
                             {
                                 nb_erreurs++;
@@ -2474,7 +2472,7 @@ namespace BelsaTia
                             index_cmd++;
                             try
                             {
-                                port_serie.pr(tab_commandes[index_cmd]);
+                                port_serie.WriteLine(tab_commandes[index_cmd]);
                             }
                             catch
                             {

@@ -9,6 +9,20 @@ namespace BelsaTia.Properties
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
+        /// <summary>
+        /// Mono's provider writes a setting still at its default as an empty value, which reads back
+        /// as "" (unlock, sig_etape...): give it the default to write.
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            foreach (SettingsPropertyValue value in PropertyValues)
+            {
+                object read = value.PropertyValue;  // a setting not read yet cannot tell it is at its default
+                if (value.UsingDefaultValue) value.SerializedValue = value.Property.DefaultValue;
+            }
+            base.OnSettingsSaving(sender, e);
+        }
+
         [UserScopedSetting, DefaultSettingValue("none")]
         public string unlock { get { return (string)this["unlock"]; } set { this["unlock"] = value; } }
 
