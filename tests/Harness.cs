@@ -19,6 +19,12 @@ namespace Tests
     /// </summary>
     public static class Ui
     {
+        /// <summary>Exceptions that reached the message loop, oldest first.</summary>
+        public static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
+
+        /// <summary>The texts of the message boxes the windows showed, oldest first.</summary>
+        public static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
         static readonly Control marshal = StartThread();
 
         /// <summary>
@@ -50,6 +56,21 @@ namespace Tests
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
+                // An exception the windows leave to the message loop is kept for the test to see,
+                // instead of the modal dialog that would stop the run.
+                Application.ThreadException += (s, e) => { lock (Errors) Errors.Add(e.Exception); };
+                // A message box a window shows is noted and closed, as a user would, so that the
+                // test goes on and can check what it said.
+                var closer = new System.Windows.Forms.Timer { Interval = 100 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        lock (Messages) Messages.Add(Field<string>(box, "msgbox_text"));
+                        box.Close();
+                    }
+                };
+                closer.Start();
                 control = new Control();
                 control.CreateControl();
                 ready.Set();

@@ -31,6 +31,7 @@ namespace Tests
         public void SettingsFormOkSavesTheSettingsForTheNextRun()
         {
             int before = Settings.Default.log_intervalle;
+            string unlock = Settings.Default.unlock;
             SettingsForm form = Ui.Run(() => { var f = new SettingsForm(); f.Show(); return f; });
             try
             {
@@ -40,7 +41,7 @@ namespace Tests
                 Assert.True(Ui.Run(() => form.IsDisposed));
                 Settings.Default.Reload();
                 Assert.Equal(before + 100, Settings.Default.log_intervalle);
-                Assert.Equal("none", Settings.Default.unlock);
+                Assert.Equal(unlock, Settings.Default.unlock);
             }
             finally
             {

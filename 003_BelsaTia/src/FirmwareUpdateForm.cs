@@ -30,7 +30,7 @@ public sealed class FirmwareUpdateForm : Form
         OBs = new MelvoRia.Lasers();
 
         //Enumerate Firmwares
-        oFirmwares = new DirectoryInfo("C:\\...");
+        oFirmwares = new DirectoryInfo(Environment.CurrentDirectory);
         try
         {
             foreach (FileInfo file in oFirmwares.GetFiles("*.hex"))
@@ -71,7 +71,7 @@ public sealed class FirmwareUpdateForm : Form
         OB.Close();
 
         //Detect BOOT drive
-        DriveInfo Unite = new DriveInfo("");
+        DriveInfo Unite = new DriveInfo(Application.StartupPath);
         infos.Text = "Waiting mass storage…";
         //Update Statusbar
         Statusbar.Refresh();
@@ -115,7 +115,7 @@ public sealed class FirmwareUpdateForm : Form
         }
 
         //Copy the firmware
-        string bestDestination = Path.Combine(Unite.RootDirectory.FullName, oFirmwares.GetFiles("*.hex")[Destination.SelectedIndex].Name);
+        string bestDestination = Path.Combine(Unite.RootDirectory.FullName, Path.GetFileName(ACopier));
         // Overwrite is allowed, so an existing file of that name on the drive is replaced.
         File.Copy(ACopier, bestDestination, true);
 
@@ -123,7 +123,7 @@ public sealed class FirmwareUpdateForm : Form
         //Update Statusbar
         Statusbar.Refresh();
 
-        Unite = new DriveInfo("");
+        Unite = new DriveInfo(Application.StartupPath);
         // The unit is expected to drop and then remount its drive once it has taken in the
         // firmware, so the result is read from the remounted drive.
         do

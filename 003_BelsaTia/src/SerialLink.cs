@@ -1,7 +1,5 @@
 using System;
-using System.IO;
-using System.Runtime.InteropServices;
-using System.Text;
+using System.Threading;
 
 /// <summary>
 /// The program's serial link to a laser: one command line out, one reply line in. The port opens
@@ -19,17 +17,6 @@ public class SerialLink : IDisposable
 
     readonly System.IO.Ports.SerialPort port;
 
-    /// <summary>
-    /// The port's device file, opened as a file where System.IO.Ports cannot open it: under Mono
-    /// a pseudo-terminal refuses the modem-line ioctls the port sends on opening.
-    /// </summary>
-    FileStream device;
-
-    /// <summary>Text received and not read yet.</summary>
-    string received = "";
-
-    int readTimeout = System.IO.Ports.SerialPort.InfiniteTimeout;
-
     /// <summary>Milliseconds that receptionTexte waits for more text.</summary>
     public int com_object_timeout = 100;
 
@@ -39,6 +26,7 @@ public class SerialLink : IDisposable
         port = new System.IO.Ports.SerialPort(portName.StartsWith(@"\\.\") ? portName.Substring(4) : portName, baudRate,
             parity == Parity.Odd ? System.IO.Ports.Parity.Odd : System.IO.Ports.Parity.None, 8,
             parity == Parity.N82 ? System.IO.Ports.StopBits.Two : System.IO.Ports.StopBits.One);
+        port.NewLine = "\n";
     }
 
     public SerialLink(string portName, int baudRate, FlowControl flowControl, Parity parity)
@@ -50,15 +38,7 @@ public class SerialLink : IDisposable
     /// <summary>Opens the port; does nothing when it is open already.</summary>
     public void Open()
     {
-        if (port.IsOpen || device != null) return;
-        try
-        {
-            port.Open();
-        }
-        catch (IOException) when (File.Exists(port.PortName))
-        {
-            device = new FileStream(port.PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-        }
+        if (!port.IsOpen) port.Open();
     }
 
     /// <summary>Sends one command; the line end is added here.</summary>
@@ -70,85 +50,51 @@ public class SerialLink : IDisposable
     /// <summary>Reads one reply line, trimmed; throws TimeoutException when none comes in time.</summary>
     public string ReadLine()
     {
-        DateTime end = DateTime.Now.AddMilliseconds(readTimeout);
-        while (!received.Contains("\n"))
-        {
-            string text = Read(readTimeout < 0 ? -1 : Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds));
-            if (text == "") throw new TimeoutException();
-            received += text;
-        }
-        string line = received.Substring(0, received.IndexOf('\n'));
-        received = received.Substring(line.Length + 1);
-        return line.Trim();
+        Open();
+        return port.ReadLine().Trim();
     }
 
     public void SetTimeout(uint milliseconds)
     {
-        readTimeout = (int)milliseconds;
+        port.ReadTimeout = (int)milliseconds;
     }
 
     /// <summary>Drops whatever input is waiting.</summary>
     public void flushIn()
     {
-        received = "";
-        while (Read(0) != "") { }
+        Open();
+        port.DiscardInBuffer();
     }
 
     /// <summary>Closes the port; the next write opens it again.</summary>
     public void fermer()
     {
         port.Close();
-        device?.Dispose();
-        device = null;
-        received = "";
     }
 
     /// <summary>Sends the text as it is given.</summary>
     public void emissionTexte(string text)
     {
         Open();
-        byte[] bytes = Encoding.ASCII.GetBytes(text);
-        if (device == null) port.Write(bytes, 0, bytes.Length);
-        else { device.Write(bytes, 0, bytes.Length); device.Flush(); }
+        port.Write(text);
     }
 
     /// <summary>All the text that arrives until the line stays quiet for com_object_timeout ms, "" if none.</summary>
     public string receptionTexte()
     {
-        string text = received, chunk;
-        received = "";
-        while ((chunk = Read(com_object_timeout)) != "") text += chunk;
+        Open();
+        string text = "", chunk;
+        do
+        {
+            Thread.Sleep(com_object_timeout);
+            chunk = port.ReadExisting();
+            text += chunk;
+        } while (chunk != "");
         return text;
     }
 
-    /// <summary>The text that arrives within the given milliseconds (-1: no limit), "" if none.</summary>
-    string Read(int milliseconds)
-    {
-        Open();
-        byte[] buffer = new byte[4096];
-        int count;
-        if (device == null)
-        {
-            port.ReadTimeout = milliseconds;
-            try { count = port.Read(buffer, 0, buffer.Length); }
-            catch (TimeoutException) { return ""; }
-        }
-        else
-        {
-            PollFd[] wait = { new PollFd { fd = (int)device.SafeFileHandle.DangerousGetHandle(), events = 1 } };
-            if (poll(wait, 1, milliseconds) < 1) return "";
-            count = device.Read(buffer, 0, buffer.Length);
-        }
-        return Encoding.ASCII.GetString(buffer, 0, count);
-    }
-
-    struct PollFd { public int fd; public short events, revents; }
-
-    [DllImport("libc")]
-    static extern int poll(PollFd[] fds, uint count, int timeout);
-
     public void Dispose()
     {
-        fermer();
+        port.Close();
     }
 }

@@ -7,8 +7,9 @@ namespace Devices
     /// combiner head, which gets the commands after the combiner's header. Model is the head type,
     /// e.g. "488"; Serial is the short serial number, e.g. "12345". It answers what CoboltInterface
     /// sends and parses: the head's serial number has five '-' fields, the third one after the
-    /// serial being the maximum power in mW; powers are read and set in W; "syntax error" is the
-    /// reply to an empty or unknown command.
+    /// serial being the maximum power in mW; powers are read and set in W; as a combiner head it is
+    /// started and stopped by slm:set and slm:reset, which the combiner's ?LS&lt;slot&gt; reads back
+    /// (forwarded here as ?LS); "syntax error" is the reply to an empty or unknown command.
     /// </summary>
     public class CoboltDevice : Device
     {
@@ -16,6 +17,7 @@ namespace Devices
         const int MaxPower = 100;
 
         bool on;
+        bool started;
         double setpoint = 0.05;
 
         public CoboltDevice(string serial, string model) : base(serial, model) { }
@@ -40,6 +42,9 @@ namespace Devices
                 case "?tcs":
                 case "?f": return "0";
                 case "cf": return "Ok";
+                case "slm:set": started = true; return "OK";
+                case "slm:reset": started = false; return "OK";
+                case "?ls": return started ? "1" : "0";
             }
             double value;
             if (command.StartsWith("p ") && double.TryParse(command.Substring(2), NumberStyles.Float, CultureInfo.InvariantCulture, out value))

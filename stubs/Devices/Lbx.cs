@@ -50,7 +50,7 @@ namespace Devices
                 case "?EMS0": emFixed = false; return "OK";
                 case "?LON": emission = true; return "OK";
                 case "?LOFF": emission = false; return "OK";
-                case "?STREAM": emission = false; return "LS_OFF";
+                case "?STREAM": return "LS_OFF";
                 // The status sweep of LBXInterface: laser state ("ON" is standby, "?MBF" is
                 // emitting), fault detail, supply, the two readings, analog input and the two
                 // temperatures.

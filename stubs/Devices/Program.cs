@@ -23,12 +23,15 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace Devices
 {
     /// <summary>
-    /// Devices.exe [units file]: serves the units, prints "ready", then reads commands on standard
-    /// input: "plug &lt;units line&gt;", "unplug &lt;serial&gt;", "quit" (the end of input quits too).
+    /// Devices.exe [units file]: serves the units, prints "ready", then takes commands on standard
+    /// input: "plug &lt;units line&gt;", "unplug &lt;serial&gt;", "quit". It also quits on SIGINT or
+    /// SIGTERM, removing its files and links.
     /// </summary>
     static class Program
     {
@@ -37,19 +40,29 @@ namespace Devices
             string file = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "units.txt");
             using (Host host = Host.Start(File.ReadAllText(file)))
             {
+                ManualResetEvent quit = new ManualResetEvent(false);
+                UnixSignal[] signals = { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) };
+                new Thread(() => { UnixSignal.WaitAny(signals); quit.Set(); }) { IsBackground = true }.Start();
+                new Thread(() => Commands(host, quit)) { IsBackground = true }.Start();
                 Console.WriteLine("ready");
-                string line;
-                while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+                quit.WaitOne();
+            }
+        }
+
+        static void Commands(Host host, ManualResetEvent quit)
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                try
                 {
-                    try
-                    {
-                        if (line.StartsWith("plug ")) host.Plug(line.Substring(5));
-                        else if (line.StartsWith("unplug ")) host.Unplug(line.Substring(7).Trim());
-                    }
-                    catch (Exception e)
-                    {
-                        Console.WriteLine(e.Message);
-                    }
+                    if (line.StartsWith("plug ")) host.Plug(line.Substring(5));
+                    else if (line.StartsWith("unplug ")) host.Unplug(line.Substring(7).Trim());
+                    else if (line.Trim() == "quit") quit.Set();
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e.Message);
                 }
             }
         }
@@ -83,7 +96,12 @@ namespace Devices
             else if (where.StartsWith("tcp")) unit = new TcpUnit(device, int.Parse(where.Substring(3), CultureInfo.InvariantCulture));
             else throw new ArgumentException("unknown place " + where);
             lock (units) units.Add(unit);
-            Console.WriteLine(where + " " + family + " " + device.Serial + " " + device.Model);
+        }
+
+        /// <summary>The commands the unit with this serial number has received so far, for tests.</summary>
+        public string[] Heard(string serial)
+        {
+            lock (units) return units.Where(u => u.Device.Serial == serial).SelectMany(u => u.Heard()).ToArray();
         }
 
         /// <summary>Stops serving the unit with this serial number (its file and links go).</summary>
@@ -114,6 +132,7 @@ namespace Devices
     abstract class Unit : IDisposable
     {
         public readonly Device Device;
+        readonly List<string> heard = new List<string>();
 
         protected Unit(Device device)
         {
@@ -124,18 +143,30 @@ namespace Devices
         protected byte[] Answer(string command)
         {
             string reply;
-            lock (Device) reply = Device.Answer(command);
+            lock (Device)
+            {
+                heard.Add(command);
+                reply = Device.Answer(command);
+            }
             return Encoding.ASCII.GetBytes(reply + "\r\n");
+        }
+
+        public string[] Heard()
+        {
+            lock (Device) return heard.ToArray();
         }
 
         public abstract void Dispose();
     }
 
-    /// <summary>Cuts the bytes of one link into command lines; a line ends with \r, \n or \r\n.</summary>
+    /// <summary>
+    /// Cuts the bytes of one link into command lines; a line ends with \n or \r\n. A lone \r stays
+    /// in the line: the combiner window sends an empty command as "\r" + "\r\n" and an LBX head's
+    /// state query as "\r2", each awaiting one reply.
+    /// </summary>
     class Lines
     {
         readonly StringBuilder line = new StringBuilder();
-        bool afterCarriageReturn;
 
         public List<string> Feed(byte[] buffer, int count)
         {
@@ -143,15 +174,12 @@ namespace Devices
             for (int i = 0; i < count; i++)
             {
                 char c = (char)buffer[i];
-                bool newLineAfterReturn = c == '\n' && afterCarriageReturn;
-                afterCarriageReturn = c == '\r';
-                if (newLineAfterReturn) continue;
-                if (c != '\r' && c != '\n')
+                if (c != '\n')
                 {
                     line.Append(c);
                     continue;
                 }
-                commands.Add(line.ToString());
+                commands.Add(line.ToString().TrimEnd('\r'));
                 line.Clear();
             }
             return commands;
@@ -239,7 +267,7 @@ namespace Devices
         }
     }
 
-    /// <summary>A unit on a serial port: a pseudo-terminal, linked under the names the program opens.</summary>
+    /// <summary>A unit on a serial port: a pseudo-terminal, linked under the names the program opens; its thread closes it once disposed.</summary>
     class SerialUnit : Unit
     {
         /// <summary>
@@ -330,6 +358,8 @@ namespace Devices
                     write(master, reply, reply.Length);
                 }
             }
+            close(slave);
+            close(master);
         }
 
         public override void Dispose()
@@ -341,9 +371,6 @@ namespace Devices
                 int length = readlink(link, target, target.Length);
                 if (length > 0 && Encoding.ASCII.GetString(target, 0, length) == slavePath) unlink(link);
             }
-            Thread.Sleep(250);
-            close(slave);
-            close(master);
         }
 
         const int O_RDWR = 2, O_NOCTTY = 0x100;

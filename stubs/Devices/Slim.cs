@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace Devices
@@ -6,11 +5,14 @@ namespace Devices
     /// <summary>
     /// A SLIM laser, reached by USB box, RS232 or as a combiner head (the combiner hands it the
     /// head's commands without their header). Model is "type-wavelength-maximum power", e.g.
-    /// "405-488-100": INFOS? answers it, r PRODUCT-REF? answers it after "SLIM-SH-". GETSERIAL and
-    /// r CH-SERIAL-REF? answer the serial. LasersList's probes find it by ?HID ("SLIM-wavelength"),
-    /// and on RS232 by ?VER and ?SN. The status set (r UHP-PREFIX? ... r LEAK-TST?) answers, in
-    /// the window's order, state, three temperatures, power and setpoint (percent); OPM.TWA and
-    /// L_SineWave set the setpoint. It stays locked: UNLOCK answers LOCKED whatever the code.
+    /// "405-488-100": INFOS? answers it, r PRODUCT-REF? answers it after "SLIM-SH-". ?SN answers
+    /// the serial, GETSERIAL the laser's serial "SLIM-serial", r CH-SERIAL-REF? the chassis (laser
+    /// box) serial "LBX-serial": the forms the window looks for. LasersList's probes find it by
+    /// ?HID ("SLIM-wavelength"), and on RS232 by ?VER and ?SN. The status set (r UHP-PREFIX? ...
+    /// r LEAK-TST?) answers, in the window's order, state, three temperatures, power and setpoint
+    /// (percent); OPM.TWA sets the setpoint, OPM.TWM? reads it. It stays locked: UNLOCK answers
+    /// LOCKED whatever the code. The window's other commands are hidden strings: they arrive empty
+    /// and get the error reply, as any unknown command does.
     /// </summary>
     public class SlimDevice : Device
     {
@@ -19,7 +21,6 @@ namespace Devices
 
         readonly string wavelength = "488";
         int setpoint = 100;
-        readonly Dictionary<int, uint> memory = new Dictionary<int, uint>();
 
         public SlimDevice(string serial, string model) : base(serial, model)
         {
@@ -36,9 +37,9 @@ namespace Devices
                 case "?HID": return "SLIM-" + wavelength;
                 case "?VER":
                 case "GETVERSION": return Firmware;
-                case "?SN":
-                case "GETSERIAL":
-                case "r CH-SERIAL-REF?": return Serial;
+                case "?SN": return Serial;
+                case "GETSERIAL": return "SLIM-" + Serial;
+                case "r CH-SERIAL-REF?": return "LBX-" + Serial;
                 case "INFOS?": return Model;
                 case "r PRODUCT-REF?": return "SLIM-SH-" + Model;
                 case "?NHOURS": return "0";
@@ -56,29 +57,11 @@ namespace Devices
                 case "r LEAK-TST?":
                 case "r TEC-CS-TST?": return setpoint.ToString(CultureInfo.InvariantCulture) + ".0 %";
                 case "OPM.TWM?": return setpoint.ToString(CultureInfo.InvariantCulture) + ".0";
-                case "T_MonoGoToWL": return "SETPOINT " + setpoint.ToString(CultureInfo.InvariantCulture) + ".0";
             }
             if (command.StartsWith("UNLOCK ")) return "LOCKED";
-            if ((command.StartsWith("OPM.TWA") || command.StartsWith("L_SineWave"))
-                && int.TryParse(command.Substring(command.StartsWith("OPM.TWA") ? 7 : 10), out value)
-                && value >= 0 && value <= 100)
+            if (command.StartsWith("OPM.TWA") && int.TryParse(command.Substring(7), out value) && value >= 0 && value <= 100)
             {
                 setpoint = value;
-                return "OK";
-            }
-            if (command.StartsWith("READ EEPROM ADD=") && int.TryParse(command.Substring(16), out value))
-            {
-                uint word;
-                memory.TryGetValue(value, out word);
-                return word.ToString(CultureInfo.InvariantCulture);
-            }
-            // Memory writes: "ADD=a VALUE=v", also after "SET EEPROM ".
-            string[] fields = command.Replace("SET EEPROM ", "").Split(' ');
-            uint written;
-            if (fields.Length == 2 && fields[0].StartsWith("ADD=") && fields[1].StartsWith("VALUE=")
-                && int.TryParse(fields[0].Substring(4), out value) && uint.TryParse(fields[1].Substring(6), out written))
-            {
-                memory[value] = written;
                 return "OK";
             }
             return Error;

@@ -828,11 +828,11 @@ namespace BelsaTia
 			{
 				if (checkBox2.Checked)
 				{
-					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=IN");
+					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=INV");
 				}
 				else
 				{
-					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=INV");
+					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=IN");
 				}
 			}
 			else
@@ -848,11 +848,11 @@ namespace BelsaTia
 			{
 				if (checkBox2.Checked)
 				{
-					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=IN");
+					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=INV");
 				}
 				else
 				{
-					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=INV");
+					parent_lncc.Send("?AOM" + position_lncc.ToString() + "=IN");
 				}
 			}
 			else

@@ -96,8 +96,8 @@ namespace BelsaTia
             }
 
             // Each laser is opened only long enough to send ?HID and is closed again. L advances
-            // on every path, including the failure paths, so liste_type stays aligned with
-            // belsatia.List.
+            // on every path, including the failure paths, and each laser gets one row, so
+            // liste_type and COM_OXX stay aligned with belsatia.List.
             foreach (LaserBoxx MyLaser in belsatia.List)
             {
                 
@@ -159,6 +159,7 @@ namespace BelsaTia
 
                     }
                     MyLaser.Close();
+                    if (COM_OXX.Items.Count == L) COM_OXX.Items.Add("s:" + MyLaser.Serial);
 
                     L++;
                 }
@@ -258,16 +259,16 @@ namespace BelsaTia
 
                     adresses[Il] = IPADR[i];
                     Il++;
-                    // The row keeps the raw ?HID reply after "s:". B_Connect_ETHERNET later reads
+                    // The row keeps the raw ?HID reply after "e:". B_Connect_ETHERNET later reads
                     // the serial number back from after the ':'.
-                    Lsl_Ethernet.Items.Add("s:" + Resultat);
+                    Lsl_Ethernet.Items.Add("e:" + Resultat);
                 }
             }
             else
             {
                     adresses[Il] = IPADR[0];
                     Il++;
-                    Lsl_Ethernet.Items.Add("s:" + port[0, 1]);
+                    Lsl_Ethernet.Items.Add("e:" + port[0, 1]);
             }
             nc_boxx_sql();
 
@@ -495,7 +496,7 @@ namespace BelsaTia
                                 result = result.Trim();
                                 if (result.Contains("-"))
                                 {
-                                    type = result.Split('-')[0];
+                                    type = result.StartsWith("BC-VT") ? "BC-VT" : result.Split('-')[0];
                                     if (type == "CHAMELEON")
                                     {
                                         type = "Chameleon";
@@ -531,9 +532,8 @@ namespace BelsaTia
 
                             switch (type)
                             {
-                                // The type is taken from before the first '-', so "BC-VT" can only
-                                // reach its case from a reply starting that way; the same applies
-                                // to this "PR" case.
+                                // The type is taken from before the first '-' ("BC-VT" whole), so
+                                // this "PR" case is reached by a reply starting "PR-".
                                 case "PR":
                                     liste_type_rs232[i] = type;
                                     if (result_ver.Contains("PR"))
@@ -751,7 +751,7 @@ namespace BelsaTia
                         }
                         // result_ver was cut at the first '-', so this matches ?HID replies whose
                         // leading field contains CALBOARD.
-                        if (result_ver.Contains("CALBOARD"))
+                        else if (result_ver.Contains("CALBOARD"))
                         {
                             liste_type_rs232[i] = "ALC";
                             TORRENOR.emissionTexte("SN\r\n");
@@ -781,7 +781,7 @@ namespace BelsaTia
                                     result = result.Trim();
                                     if (result.Contains("-"))
                                     {
-                                        type = result.Split('-')[0];
+                                        type = result.StartsWith("BC-VT") ? "BC-VT" : result.Split('-')[0];
                                         if (type == "CHAMELEON")
                                         {
                                             type = "Chameleon";
@@ -1275,10 +1275,10 @@ namespace BelsaTia
             {
                 string stm_ = nc_boxx.Items[nc_boxx.SelectedIndex].ToString();
                 string stm_1 = stm_.Split(':')[0];
-                // Takes the second space- or tab-separated token after the first ':'. For "s:CSB
-                // 12" this gives "12". Any row with no ':' or no space throws here, because
-                // nothing catches it.
-                string stm_2 = stm_.Split(':')[1].Split(' ', '\t')[1];
+                // Takes the first space- or tab-separated token after the first ':'. For the
+                // combiner row "s:CSB-00007" this gives "CSB-00007". Any row with no ':' throws
+                // here, because nothing catches it.
+                string stm_2 = stm_.Split(':')[1].Split(' ', '\t')[0];
                 if (stm_1 == "s")                                             
                 {
                     if (stm_2.Contains("CSB") || stm_2.Contains("PR") || stm_2.Contains("PL"))

@@ -18,6 +18,7 @@ namespace BelsaTia
         {
             Text = "BelsaTia";
             IsMdiContainer = true;
+            Size = new Size(1280, 900);
             WindowState = FormWindowState.Maximized;
             menu.Items.Add(new ToolStripMenuItem("Settings", null, (s, e) => OpenSettings()));
             menu.Items.Add(new ToolStripMenuItem("Firmware update", null, (s, e) => new FirmwareUpdateForm { MdiParent = this }.Show()));

@@ -111,7 +111,7 @@ namespace BelsaTia
                 if (isDirty)
                 {
                     string str_date = DateTime.Now.Month + "-" + DateTime.Now.Day + "-" + DateTime.Now.Hour + "h" + DateTime.Now.Minute;
-                    debugWriter = new StreamWriter(lastReply + "\\debug_" + entete.Trim() + "-" + str_date + ".txt");
+                    debugWriter = new StreamWriter(lastReply + "\\debug_" + entete + "-" + str_date + ".txt");
                     date_debut_debug = DateTime.Now;
                 }
             }

@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Windows.Forms;
+using BelsaTia;
+using BelsaTia.Properties;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The Obis and Sapphire windows, run from the program's start on the device stand-in. Their own
+    /// commands are hidden strings, so the jobs stop early (see the report); what runs is tested.
+    /// </summary>
+    public class ObisSapphireTests
+    {
+        [Fact]
+        public void ByRs232TheObisIsListedAsCelestaWithItsVersionAndSerial()
+        {
+            Settings.Default.RS232_auto = false;
+            Settings.Default.RS232_liste = "/dev/ttyUSB81";
+            Settings.Default.Ethernet_config = false;
+            using (Ui.Devices("com81 obis OB-08101 CELESTA"))
+            {
+                MainWindow main = Ui.StartProgram();
+                try
+                {
+                    LasersList list = Ui.Run(() => main.MdiChildren.OfType<LasersList>().Single());
+                    ListBox rows = Ui.Field<ListBox>(list, "nc_boxx");
+                    Assert.True(Ui.WaitFor(() => rows.Items.Cast<object>().Any(r => r.ToString() == "81: 1.0 - OB-08101")),
+                        string.Join(" | ", Ui.Run(() => rows.Items.Cast<object>().Select(r => r.ToString()).ToArray())));
+                }
+                finally
+                {
+                    Ui.Close(main);
+                }
+            }
+        }
+    }
+}
