@@ -85,8 +85,12 @@ namespace Tests
                     Assert.True(Ui.WaitFor(() => Shown(cobolt, "SL_Puissance") == "30.00mW" && Shown(cobolt, "Val_Puissance") == "30.00"));
                     Ui.Call(cobolt, "Laser_Off", cobolt, EventArgs.Empty);
                     Assert.True(Ui.WaitFor(() => Shown(cobolt, "SL_Etat") == "Laser OFF" && Shown(cobolt, "SL_Puissance") == "0.00mW"));
-                    Ui.Call(cobolt, "Bt_Reset_Click", cobolt, EventArgs.Empty);
-                    Assert.True(Ui.Run(() => Ui.Field<Button>(cobolt, "Bt_On").Visible && !Ui.Field<Button>(cobolt, "Bt_Reset").Visible));
+                    // A reset that the head acknowledges clears the OFF button's color until the next poll.
+                    Assert.Equal(SystemColors.Control, Ui.Run(() =>
+                    {
+                        Ui.Call(cobolt, "Bt_Reset_Click", cobolt, EventArgs.Empty);
+                        return Ui.Field<Button>(cobolt, "Bt_Off").BackColor;
+                    }));
                 }
                 finally
                 {
@@ -139,6 +143,9 @@ namespace Tests
                 }
                 finally
                 {
+                    // Closed before the main window: when the main window closes, Mono raises FormClosing
+                    // again, with no MDI parent, on the heads the combiner window has closed.
+                    Ui.Run(() => main.MdiChildren.OfType<LNCCInterface>().ToList().ForEach(f => f.Close()));
                     Ui.Close(main);
                 }
             }

@@ -21,7 +21,6 @@ namespace Tests
         const string Unit = "com44 lncc CSB-14008 CSB-LNCC p1=lbx:LBX-488 p3=cobolt:488 p5=belnetor:561,LNCC-3E";
 
         readonly Host host;
-        readonly IDisposable boxes;
         readonly MainWindow main;
         readonly LNCCInterface lncc;
         readonly string logs = Path.Combine(Path.GetTempPath(), "lncc-logs-" + Guid.NewGuid().ToString("N"));
@@ -35,7 +34,6 @@ namespace Tests
             Settings.Default.Ethernet_config = false;
             Settings.Default.log_directory = logs;
             host = Ui.Devices(Unit);
-            boxes = DismissMessageBoxes();
             main = Ui.StartProgram();
             lncc = Open(main, "44: CSB-14008");
             Assert.True(Ui.WaitFor(() => main.MdiChildren.OfType<BelnetorInterface>().Any()));
@@ -66,7 +64,6 @@ namespace Tests
         public void Dispose()
         {
             Ui.Close(main);
-            Ui.Run(() => boxes.Dispose());
             host.Dispose();
             RestoreSettings();
             Directory.Delete(logs, true);
@@ -78,21 +75,6 @@ namespace Tests
             Settings.Default.RS232_liste = (string)saved[1];
             Settings.Default.Ethernet_config = (bool)saved[2];
             Settings.Default.log_directory = (string)saved[3];
-        }
-
-        /// <summary>Closes the message boxes that heads show at a hidden string, while it is not disposed.</summary>
-        static IDisposable DismissMessageBoxes()
-        {
-            return Ui.Run(() =>
-            {
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) box.Close();
-                };
-                timer.Start();
-                return (IDisposable)timer;
-            });
         }
 
         /// <summary>Acts on a dialog once it shows, as a user would.</summary>
@@ -111,7 +93,7 @@ namespace Tests
             });
         }
 
-        /// <summary>What the unit keeps of the two-letter settings it was sent.</summary>
+        /// <summary>What the unit keeps of the short settings it was sent.</summary>
         Dictionary<string, string> UnitSettings()
         {
             object unit = Ui.Field<IList>(host, "units")[0];
@@ -269,7 +251,8 @@ namespace Tests
             Ui.Run(() => Ui.Field<TextBox>(head, "textBox1").Text = "");
             Ui.Call(head, "maj_interface");
             Assert.Equal("42", Ui.Run(() => Ui.Field<TextBox>(head, "textBox1").Text));
-            Assert.True(Ui.Run(() => Ui.Field<RadioButton>(head, "radioButton1").Checked && Ui.Field<RadioButton>(head, "radioButton6").Checked));
+            Assert.True(Ui.Run(() => Ui.Field<RadioButton>(head, "radioButton1").Checked && !Ui.Field<CheckBox>(head, "checkBox2").Checked));
+            Assert.True(Ui.Run(() => Ui.Field<RadioButton>(head, "radioButton6").Checked));
         }
 
         [Fact]
@@ -279,10 +262,7 @@ namespace Tests
             Assert.True(Ui.WaitFor(() => main.MdiChildren.All(f => f is LasersList)));
         }
     }
-}
 
-namespace Tests
-{
     /// <summary>
     /// The combiner by USB and by Ethernet is listed by the device list's probe. Its window then
     /// stops at a hidden string: the title query's reply starts with the hidden reject prefix

@@ -65,7 +65,6 @@ namespace Tests
         {
             Probe("81 82 83", 10081);
             using (Host devices = Ui.Devices("usb lbx LAS-00081 LBX-488\nusb lncc CSB-00081 CSB-LNCC\ncom81 slim SN-00081 405-532-100\ncom82 obis 00082 CELESTA\ntcp10081 lncc CSB-00083 CB-LNCC"))
-            using (new MessageBoxes())
             {
                 MainWindow main = Ui.StartProgram();
                 try
@@ -93,7 +92,6 @@ namespace Tests
         {
             Probe("", 0);
             using (Host devices = Ui.Devices(""))
-            using (new MessageBoxes())
             {
                 MainWindow main = Ui.StartProgram();
                 try
@@ -127,7 +125,6 @@ namespace Tests
             using (Host devices = Ui.Devices("usb lbx LAS-00042 LBX-488\nusb lncc CSB-00007 CSB-LNCC\ncom71 slim SN-01001 405-532-100\ncom72 pr 00021 405\n" +
                 "com73 lncc CSB-00008 CSB-LNCC\ncom74 cobolt 00031 CALBOARD\ncom75 obis 00032 CELESTA\ncom76 pl PL-00033 PL-1000\n" +
                 "com77 lncc BC-VT-0034 BC-VT-LNCC\ncom78 lbx LAS-00043 LBX-405\ntcp10082 lncc CSB-00009 CB-LNCC"))
-            using (MessageBoxes boxes = new MessageBoxes())
             {
                 MainWindow main = Ui.StartProgram();
                 try
@@ -155,9 +152,9 @@ namespace Tests
                         Assert.True(windows.Count(f => f.GetType() == kind.window) == before + 1, kind.row + " opened no " + kind.window.Name + ": " + Titles(main));
                         if (kind.title == null) continue;
                         Assert.True(Ui.WaitFor(() => main.MdiChildren.Any(f => f.GetType() == kind.window && f.Text.Contains(kind.title))), kind.row + ": " + Titles(main));
-                        int shown = boxes.Shown.Count;
+                        int shown = Ui.Messages.Count;
                         Assert.Equal(before + 1, Connect(list, kind.row).Count(f => f.GetType() == kind.window));
-                        Assert.Equal("Device already connected", boxes.Shown.Skip(shown).LastOrDefault());
+                        Assert.Equal("Device already connected", Ui.Messages.Skip(shown).LastOrDefault());
                     }
                 }
                 finally
@@ -172,7 +169,6 @@ namespace Tests
         {
             Probe("", 0);
             using (Host devices = Ui.Devices("usb lbx LAS-00093 LBX-488\nusb lbx LAS-00094 LBX-405"))
-            using (new MessageBoxes())
             {
                 File.WriteAllText("fw-2.hex", ":00000001FF\n");
                 MainWindow main = Ui.StartProgram();
@@ -209,12 +205,11 @@ namespace Tests
         {
             Probe("", 0);
             using (Ui.Devices("usb pl LAS-00095 PL\nusb lbx LAS-00096 LBX-488"))
-            using (MessageBoxes boxes = new MessageBoxes())
             {
                 MainWindow main = Ui.StartProgram();
                 try
                 {
-                    Assert.Contains("Reply unknown :PL", boxes.Shown);
+                    Assert.Contains("Reply unknown :PL", Ui.Messages);
                     Connect(List(main), "s:00096");
                     Assert.True(Ui.WaitFor(() => main.MdiChildren.OfType<LBXInterface>().Any()));
                     Assert.Contains("LAS-00096", Ui.Run(() => main.MdiChildren.OfType<LBXInterface>().Single().Text));
@@ -223,42 +218,6 @@ namespace Tests
                 {
                     Ui.Close(main);
                 }
-            }
-        }
-
-        /// <summary>Closes the message boxes the windows show, keeping their texts.</summary>
-        sealed class MessageBoxes : IDisposable
-        {
-            public readonly List<string> Shown = new List<string>();
-            readonly Thread thread;
-            volatile bool stop;
-
-            public MessageBoxes()
-            {
-                thread = new Thread(Watch) { IsBackground = true };
-                thread.Start();
-            }
-
-            void Watch()
-            {
-                while (!stop)
-                {
-                    Ui.Run(() =>
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        {
-                            lock (Shown) Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                            box.Close();
-                        }
-                    });
-                    Thread.Sleep(100);
-                }
-            }
-
-            public void Dispose()
-            {
-                stop = true;
-                thread.Join();
             }
         }
     }

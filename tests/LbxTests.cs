@@ -184,15 +184,13 @@ namespace Tests
         [Fact]
         public void AsACombinerHeadTheLaserShowsItsSerialAndStatus()
         {
-            Probe();
-            using (Ui.Devices("usb lncc CSB-07107 CSB-LNCC p1=lbx:LBX-532"))
+            Probe(173);
+            using (Ui.Devices("com173 lncc CSB-07107 CSB-LNCC p1=lbx:LBX-532"))
             {
                 MainWindow main = Ui.StartProgram();
                 try
                 {
                     Open<LNCCInterface>(main, "CSB-07107");
-                    System.Threading.Thread.Sleep(3000);
-                    Console.WriteLine("DEBUG " + string.Join(" | ", Ui.Run(() => main.MdiChildren.Select(f => f.GetType().Name + ":" + f.Text + ":" + f.IsDisposed).ToArray())));
                     LBXInterface head = null;
                     Assert.True(Ui.WaitFor(() => (head = main.MdiChildren.OfType<LBXInterface>().FirstOrDefault()) != null));
                     Assert.Contains("LBX-532 Serial #", Ui.Run(() => head.Text));

@@ -92,11 +92,13 @@ namespace Tests
             File.WriteAllText(Path.Combine(folder, "0403_90DA_LNCC-09999"), port);
             try
             {
-                var box = new Lasers().List[0];
+                var lasers = new Lasers();
+                var box = lasers.List[lasers.index("LAS-09999")];
                 Assert.Equal("timeou3", box.Send("?HID"));
                 Assert.True(box.Open());
                 Assert.Equal("timeou4", box.Send("?HID"));
-                var combiner = new Combiners().List[0];
+                var combiners = new Combiners();
+                var combiner = combiners.List[combiners.index("LNCC-09999")];
                 Assert.True(combiner.Open());
                 Assert.Equal("timeout", combiner.Send("?HID"));
             }

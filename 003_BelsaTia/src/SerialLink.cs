@@ -87,7 +87,8 @@ public class SerialLink : IDisposable
         do
         {
             Thread.Sleep(com_object_timeout);
-            chunk = port.ReadExisting();
+            // Mono's ReadExisting waits for a byte when none is there.
+            chunk = port.BytesToRead > 0 ? port.ReadExisting() : "";
             text += chunk;
         } while (chunk != "");
         return text;

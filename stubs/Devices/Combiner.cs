@@ -8,15 +8,16 @@ namespace Devices
     /// <summary>
     /// A beam combiner (CSB/LNCC) with laser heads on slots p1..p6, reached by USB, RS232 or
     /// Ethernet. Model: "&lt;identity&gt; p&lt;n&gt;=&lt;family&gt;:&lt;head model&gt; ...", e.g.
-    /// "CSB-LNCC p1=lbx:LBX-488 p2=slim:405-488-100 p4=belnetor:488,LNCC-3E". The identity is what
-    /// ?HID answers: the device list's RS232 probe wants the type "CSB" before its first '-', the
-    /// Ethernet probe an identity holding "CB" (e.g. "CB-LNCC"). Each head is a device of its
-    /// family (Device.Create) with the serial's digits and the slot number as serial.
-    /// It answers what LNCCInterface sends and parses: "p&lt;n&gt;" names the head on slot n by the
-    /// prefix the window looks for; "L&lt;n&gt; &lt;command&gt;" (the head's header and command) goes to
-    /// that head; a slot query "?&lt;name&gt;&lt;n&gt;[=value]" goes to the head as "?&lt;name&gt;[=value]";
-    /// the two-letter settings "&lt;key&gt;=&lt;value&gt;" are kept, PD=0 and OD=0 read back the MDA and
-    /// MDB powers (P1=, O1=) with '%'. Unlock codes and every other command get "Unknown request".
+    /// "CSB-LNCC p1=lbx:LBX-488 p2=slim:405-488-100 p5=belnetor:561,LNCC-3E". The identity is what
+    /// ?HID answers: the device list's RS232 probe wants the type "CSB" before its first '-', its
+    /// Ethernet probe an identity holding "CB" (e.g. "CB-LNCC"). Each head is a device of its family
+    /// (Device.Create) whose serial is the combiner serial's digits and the slot number.
+    /// It answers what LNCCInterface and the heads send: "p&lt;n&gt;" names the head on slot n by the
+    /// prefix the window looks for ("none" for an empty slot); "L&lt;n&gt; &lt;command&gt;" (the head's
+    /// header and command) goes to that head; a slot query "?&lt;name&gt;&lt;n&gt;[=value]" goes to the
+    /// head as "?&lt;name&gt;[=value]", and ?CHMODEL to the first Belnetor head; the short settings
+    /// "&lt;key&gt;=&lt;value&gt;" are kept, PD=0 and OD=0 read back the MDA and MDB powers (P1=, O1=,
+    /// 0 to 100) with '%'. Unlock codes and every other command get "Unknown request".
     /// </summary>
     public class CombinerDevice : Device
     {

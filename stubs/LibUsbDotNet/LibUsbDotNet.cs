@@ -47,13 +47,13 @@ namespace LibUsbDotNet
         }
 
         readonly TcpClient client;
-        readonly StreamReader input;
+        /// <summary>Reply text received and not read yet.</summary>
+        string received = "";
 
         internal UsbDevice(string announcement)
         {
             int port = int.Parse(File.ReadAllText(announcement).Trim(), CultureInfo.InvariantCulture);
             client = new TcpClient("127.0.0.1", port);
-            input = new StreamReader(client.GetStream(), Encoding.ASCII);
         }
 
         public bool IsOpen { get { return client.Connected; } }
@@ -83,11 +83,18 @@ namespace LibUsbDotNet
         internal ErrorCode Read(byte[] buffer, int offset, int count, int timeout, out int transferLength)
         {
             transferLength = 0;
-            client.ReceiveTimeout = timeout;
-            string reply;
-            try { reply = input.ReadLine(); }
-            catch (IOException) { return ErrorCode.IoTimedOut; }
-            if (reply == null) return ErrorCode.IoTimedOut;
+            DateTime end = DateTime.Now.AddMilliseconds(timeout);
+            while (!received.Contains("\n"))
+            {
+                int left = (int)(end - DateTime.Now).TotalMilliseconds;
+                if (left <= 0 || !client.Client.Poll(left * 1000, SelectMode.SelectRead)) return ErrorCode.IoTimedOut;
+                byte[] chunk = new byte[256];
+                int got = client.Client.Receive(chunk);
+                if (got == 0) return ErrorCode.IoTimedOut;
+                received += Encoding.ASCII.GetString(chunk, 0, got);
+            }
+            string reply = received.Substring(0, received.IndexOf('\n')).TrimEnd('\r');
+            received = received.Substring(received.IndexOf('\n') + 1);
             byte[] bytes = Encoding.ASCII.GetBytes(reply);
             int length = Math.Min(bytes.Length, count - 1);
             Array.Copy(bytes, 0, buffer, offset, length);

@@ -40,11 +40,11 @@ namespace BelsaTia.Properties
         public string log_directory { get { return (string)this["log_directory"]; } set { this["log_directory"] = value; } }
 
         /// <summary>Commands whose replies an LBX window logs, comma separated.</summary>
-        [UserScopedSetting, DefaultSettingValue("?SP,?SC")]
+        [UserScopedSetting, DefaultSettingValue("?SETPWR,?SETCUR")]
         public string lbx_parameters { get { return (string)this["lbx_parameters"]; } set { this["lbx_parameters"] = value; } }
 
         /// <summary>Commands whose replies a SLIM window logs, comma separated.</summary>
-        [UserScopedSetting, DefaultSettingValue("?SP,?SC")]
+        [UserScopedSetting, DefaultSettingValue("OPM.TWM?,r BASE-PLATE-TST?")]
         public string slim_parameters { get { return (string)this["slim_parameters"]; } set { this["slim_parameters"] = value; } }
 
         [UserScopedSetting, DefaultSettingValue("False")]
