@@ -261,6 +261,16 @@ namespace Tests
             Ui.Close(lncc);
             Assert.True(Ui.WaitFor(() => main.MdiChildren.All(f => f is LasersList)));
         }
+
+        /// <summary>Mono raises the closing again on heads the combiner closed: the main window closes them first.</summary>
+        [Fact]
+        public void ClosingTheProgramClosesTheCombinerAndItsHeadsWithoutError()
+        {
+            int errors = Ui.Errors.Count;
+            Ui.Close(main);
+            Assert.True(Ui.WaitFor(() => main.IsDisposed));
+            Assert.Equal(errors, Ui.Errors.Count);
+        }
     }
 
     /// <summary>

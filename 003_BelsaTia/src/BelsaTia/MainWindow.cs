@@ -35,6 +35,19 @@ namespace BelsaTia
             new LasersList { MdiParent = this, Location = new Point(0, 0) }.Show();
         }
 
+        /// <summary>
+        /// On closing, closes the children one by one first: a combiner closes its heads itself, and
+        /// Mono would then raise the closing of those heads again, with no parent left.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CLOSE = 0x10;
+            if (m.Msg == WM_CLOSE)
+                foreach (Form child in MdiChildren)
+                    if (!child.IsDisposed) child.Close();
+            base.WndProc(ref m);
+        }
+
         /// <summary>After OK the open laser windows read their settings again.</summary>
         void OpenSettings()
         {
