@@ -21,10 +21,7 @@ namespace Tests
         /// <summary>Probes only these serial ports and no Ethernet; logs nothing unless a test says so.</summary>
         static void Probe(params int[] ports)
         {
-            Settings.Default.RS232_auto = false;
-            Settings.Default.RS232_liste = string.Join(", ", ports.Select(p => "/dev/ttyUSB" + p));
-            Settings.Default.Ethernet_config = false;
-            Settings.Default.log = false;
+            Ui.Probe(ports);
             Settings.Default.log_intervalle = 500;
             Settings.Default.log_directory = Path.Combine(Environment.CurrentDirectory, "logs-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Settings.Default.log_directory);

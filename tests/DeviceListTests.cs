@@ -18,8 +18,7 @@ namespace Tests
         /// <summary>Probes only these serial ports (none when empty) and the Ethernet combiner at this port (none when 0).</summary>
         static void Probe(string ports, int ethernet)
         {
-            Settings.Default.RS232_auto = false;
-            Settings.Default.RS232_liste = string.Join(", ", ports.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p => "/dev/ttyUSB" + p));
+            Ui.Probe(ports.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray());
             Settings.Default.Ethernet_config = ethernet > 0;
             Settings.Default.Ethernet_socket = ethernet;
         }

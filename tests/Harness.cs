@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BelsaTia;
+using BelsaTia.Properties;
 using Devices;
 using Xunit;
 
@@ -107,6 +108,15 @@ namespace Tests
                 Thread.Sleep(50);
             }
             return false;
+        }
+
+        /// <summary>Lets the device list probe only these serial ports and no Ethernet address; logging off.</summary>
+        public static void Probe(params int[] ports)
+        {
+            Settings.Default.RS232_auto = false;
+            Settings.Default.RS232_liste = string.Join(", ", ports.Select(p => "/dev/ttyUSB" + p));
+            Settings.Default.Ethernet_config = false;
+            Settings.Default.log = false;
         }
 
         /// <summary>Starts the main window the way Program.Main does and returns it once shown.</summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using BelsaTia;
-using BelsaTia.Properties;
 using Xunit;
 
 namespace Tests
@@ -15,9 +14,7 @@ namespace Tests
         [Fact]
         public void ByRs232TheObisIsListedAsCelestaWithItsVersionAndSerial()
         {
-            Settings.Default.RS232_auto = false;
-            Settings.Default.RS232_liste = "/dev/ttyUSB81";
-            Settings.Default.Ethernet_config = false;
+            Ui.Probe(81);
             using (Ui.Devices("com81 obis OB-08101 CELESTA"))
             {
                 MainWindow main = Ui.StartProgram();

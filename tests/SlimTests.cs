@@ -18,10 +18,7 @@ namespace Tests
         /// <summary>Probes only the given serial port (none for 0), without Ethernet.</summary>
         static void Probe(int port)
         {
-            Settings.Default.RS232_auto = false;
-            Settings.Default.RS232_liste = port > 0 ? "/dev/ttyUSB" + port : "";
-            Settings.Default.Ethernet_config = false;
-            Settings.Default.log = false;
+            Ui.Probe(port > 0 ? new[] { port } : new int[0]);
         }
 
         /// <summary>Double-clicks the device list's row with this text and reads the windows of type W at once.</summary>
