@@ -102,7 +102,7 @@ namespace Tests
         {
             Probe(0);
             string unlock = Settings.Default.unlock;
-            Settings.Default.unlock = "UNLOCK_CODE";
+            Settings.Default.unlock = "1234";
             try
             {
                 using (Ui.Devices("usb slim 01005 405-488-100"))

@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a Belnetor head behind a combiner.
 using System.Globalization;
 
 namespace Devices

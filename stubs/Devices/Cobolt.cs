@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a Cobolt laser (CALBOARD) on RS232 or behind a combiner.
 using System.Globalization;
 
 namespace Devices

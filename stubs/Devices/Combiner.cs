@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a beam combiner (CSB/LNCC) with its heads.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): an LBX laser (LBX, LCX, VOX types) in a USB box, on RS232 or behind a combiner.
 using System.Globalization;
 
 namespace Devices

@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): an Obis laser (CELESTA on RS232) or head.
 namespace Devices
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a plain serial console device (PL).
 using System.Collections.Generic;
 using System.Globalization;
 

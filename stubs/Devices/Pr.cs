@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a PR laser in a USB box or on RS232.
 namespace Devices
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a Sapphire head behind a combiner.
 namespace Devices
 {
     /// <summary>

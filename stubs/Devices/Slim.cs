@@ -1,3 +1,4 @@
+// Stand-in for a device (see Device.cs): a SLIM laser in a USB box, on RS232 or behind a combiner.
 using System.Globalization;
 
 namespace Devices
