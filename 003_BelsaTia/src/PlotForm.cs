@@ -205,27 +205,15 @@ graphControl.Invalidate();
 /// <summary>
 /// A curve checked in one axis list is drawn against that axis and leaves the other list.
 /// </summary>
-private void leftAxisListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
+private void axisListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 {
 if (e.NewValue == System.Windows.Forms.CheckState.Checked)
 {
-graphControl.GraphPane.CurveList[e.Index].IsY2Axis = false;
-if (e.Index < rightAxisListBox.Items.Count)
+System.Windows.Forms.CheckedListBox other = sender == rightAxisListBox ? leftAxisListBox : rightAxisListBox;
+graphControl.GraphPane.CurveList[e.Index].IsY2Axis = sender == rightAxisListBox;
+if (e.Index < other.Items.Count)
 {
-rightAxisListBox.SetItemChecked(e.Index, false);
-}
-graphControl.AxisChange();
-graphControl.Invalidate();
-}
-}
-private void rightAxisListBox_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
-{
-if (e.NewValue == System.Windows.Forms.CheckState.Checked)
-{
-graphControl.GraphPane.CurveList[e.Index].IsY2Axis = true;
-if (e.Index < leftAxisListBox.Items.Count)
-{
-leftAxisListBox.SetItemChecked(e.Index, false);
+other.SetItemChecked(e.Index, false);
 }
 graphControl.AxisChange();
 graphControl.Invalidate();
