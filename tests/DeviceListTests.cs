@@ -131,8 +131,8 @@ namespace Tests
                     LasersList list = List(main);
                     // Each row, its unit, the window it opens and the part of the title by which the
                     // list finds that window open. Hidden strings stop some: SLIM and PR close at
-                    // their first replies, Obis and the combiners by USB and Ethernet close in their
-                    // constructors, the Cobolt and serial console titles hold neither port nor serial.
+                    // their first replies, Obis after its message, the combiners by USB and Ethernet
+                    // in their constructors; the Cobolt and serial console titles hold neither port nor serial.
                     var kinds = new (string row, string serial, Type window, string title)[]
                     {
                         ("s:00042", "LAS-00042", typeof(LBXInterface), "LAS-00042"), ("71:", "SN-01001", typeof(SLIMInterface), null),

@@ -12,7 +12,7 @@ namespace Tests
     public class ObisSapphireTests
     {
         [Fact]
-        public void ByRs232TheObisIsListedAsCelestaWithItsVersionAndSerial()
+        public void ByRs232TheObisIsListedAsCelestaAndConnectingItLeavesTheProgramRunning()
         {
             Ui.Probe(81);
             using (Ui.Devices("com81 obis OB-08101 CELESTA"))
@@ -24,6 +24,14 @@ namespace Tests
                     ListBox rows = Ui.Field<ListBox>(list, "nc_boxx");
                     Assert.True(Ui.WaitFor(() => rows.Items.Cast<object>().Any(r => r.ToString() == "81: 1.0 - OB-08101")),
                         string.Join(" | ", Ui.Run(() => rows.Items.Cast<object>().Select(r => r.ToString()).ToArray())));
+
+                    // The window stops at its hidden markers and closes after its message; the program goes on.
+                    int errors = Ui.Errors.Count, shown = Ui.Messages.Count;
+                    Ui.Run(() => rows.SelectedIndex = rows.Items.Cast<object>().ToList().FindIndex(r => r.ToString().StartsWith("81:")));
+                    Ui.Run(() => Ui.Field<Button>(list, "bt_connect_list").PerformClick());
+                    Assert.True(Ui.WaitFor(() => Ui.Messages.Count > shown && !main.MdiChildren.OfType<ObisInterface>().Any()));
+                    Assert.Equal(errors, Ui.Errors.Count);
+                    Assert.True(Ui.Run(() => !main.IsDisposed && main.MdiChildren.Contains(list)));
                 }
                 finally
                 {

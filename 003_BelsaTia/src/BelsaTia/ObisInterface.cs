@@ -1978,8 +1978,8 @@ namespace BelsaTia
 
         /// <summary>
         /// The log, parameter routine and sequence are stopped before the link closes, because
-        /// stopping them sends commands and closes the shared file. Child windows whose title
-        /// contains this one and whose name matches are closed with it.
+        /// stopping them sends commands and closes the shared file. Other child windows whose
+        /// title contains this one and whose name matches are closed with it.
         /// </summary>
         private void ObisInterface_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
@@ -2017,7 +2017,7 @@ namespace BelsaTia
             System.Windows.Forms.Form[] enfants = MdiParent.MdiChildren;
             for (int i = 0; i < nombre; i++)
             {
-                if (enfants[i].Text.Contains(this.Text) && enfants[i].Name == StringTable.qb(-415006632))
+                if (enfants[i] != this && enfants[i].Text.Contains(this.Text) && enfants[i].Name == StringTable.qb(-415006632))
                 {
                     enfants[i].Close();
                 }

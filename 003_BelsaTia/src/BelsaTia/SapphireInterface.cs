@@ -2150,7 +2150,7 @@ namespace BelsaTia
             Form[] fenetres = MdiParent.MdiChildren;
             for (int i = 0; i < nb_fenetres; i++)
             {
-                if (fenetres[i].Text.Contains(this.Text) && fenetres[i].Name == StringTable.qb(-415006632))
+                if (fenetres[i] != this && fenetres[i].Text.Contains(this.Text) && fenetres[i].Name == StringTable.qb(-415006632))
                 {
                     fenetres[i].Close();
                 }
