@@ -214,6 +214,7 @@ namespace Devices
             }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         void Serve(TcpClient client)
