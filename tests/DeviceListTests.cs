@@ -35,7 +35,7 @@ namespace Tests
         }
 
         /// <summary>Double-clicks the first row that starts with the text; returns the windows open right after it.</summary>
-        static Form[] Connect(LasersList list, string row)
+        internal static Form[] Connect(LasersList list, string row)
         {
             ListBox rows = Ui.Field<ListBox>(list, "nc_boxx");
             MethodInfo doubleClick = typeof(LasersList).GetMethod("nc_boxx_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);

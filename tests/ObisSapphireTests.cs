@@ -27,8 +27,7 @@ namespace Tests
 
                     // The window stops at its hidden markers and closes after its message; the program goes on.
                     int errors = Ui.Errors.Count, shown = Ui.Messages.Count;
-                    Ui.Run(() => rows.SelectedIndex = rows.Items.Cast<object>().ToList().FindIndex(r => r.ToString().StartsWith("81:")));
-                    Ui.Run(() => Ui.Field<Button>(list, "bt_connect_list").PerformClick());
+                    DeviceListTests.Connect(list, "81:");
                     Assert.True(Ui.WaitFor(() => Ui.Messages.Count > shown && !main.MdiChildren.OfType<ObisInterface>().Any()));
                     Assert.Equal(errors, Ui.Errors.Count);
                     Assert.True(Ui.Run(() => !main.IsDisposed && main.MdiChildren.Contains(list)));
