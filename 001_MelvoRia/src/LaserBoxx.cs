@@ -155,6 +155,7 @@ namespace MelvoRia
                     if (chaine[i] == 0)
                     {
                         startstring = i;
+                        break;
                     }
                     
                 }
