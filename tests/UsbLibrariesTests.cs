@@ -15,14 +15,20 @@ namespace Tests
         {
             using (Ui.Devices("usb lbx LAS-00042 LBX-488\nusb lbx las-00043 LBX-638\nusb lncc LNCC-00007 CSB"))
             {
+                // An announced unit without a serial is left out of the lists.
+                File.WriteAllText(Path.Combine(Ui.UsbFolder, "0403_90D9_"), "0");
+                File.WriteAllText(Path.Combine(Ui.UsbFolder, "0403_90DA_"), "0");
                 var lasers = new Lasers();
+                var combiners = new Combiners();
+                File.Delete(Path.Combine(Ui.UsbFolder, "0403_90D9_"));
+                File.Delete(Path.Combine(Ui.UsbFolder, "0403_90DA_"));
                 Assert.Equal(2, lasers.Count);
                 Assert.Equal(new[] { "LAS-00042", "LAS-00043" }, System.Array.ConvertAll(lasers.List, l => l.Serial));
                 Assert.Equal(1, lasers.index("LAS-00043"));
                 Assert.Equal(-1, lasers.index("LNCC-00007"));
-                var combiners = new Combiners();
                 Assert.Equal(1, combiners.Count);
                 Assert.Equal(0, combiners.index("LNCC-00007"));
+                Assert.Equal(new[] { "LNCC-00007" }, System.Array.ConvertAll(combiners.List, c => c.Serial));
             }
         }
 
@@ -60,6 +66,16 @@ namespace Tests
                 Assert.True(seen.Wait(5000));
                 Assert.Equal("LNCC-00009", combinerRemoved);
                 Assert.Equal(0, combiners.Count);
+
+                // Two units gone before one notification: both leave the list.
+                foreach (string unit in new[] { "lbx LAS-00051 LBX-488", "lbx LAS-00052 LBX-488", "lncc LNCC-00010 CSB", "lncc LNCC-00011 CSB", "lncc LNCC-00012 CSB" })
+                    host.Plug("usb " + unit);
+                Assert.True(Ui.WaitFor(() => lasers.Count == 3 && combiners.Count == 3));
+                foreach (string unit in new[] { "0403_90D9_LAS-00050", "0403_90D9_LAS-00051", "0403_90DA_LNCC-00010", "0403_90DA_LNCC-00011" })
+                    File.Delete(Path.Combine(Ui.UsbFolder, unit));
+                Assert.True(Ui.WaitFor(() => lasers.Count < 3 && combiners.Count < 3));
+                Assert.Equal(new[] { "LAS-00052" }, System.Array.ConvertAll(lasers.List, l => l.Serial));
+                Assert.Equal(new[] { "LNCC-00012" }, System.Array.ConvertAll(combiners.List, c => c.Serial));
             }
         }
 

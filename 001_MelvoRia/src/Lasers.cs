@@ -68,6 +68,7 @@ namespace MelvoRia
                 }                
             }
 
+            Array.Resize(ref liste, count);
         }
         #endregion
         #region"Count"
@@ -265,6 +266,7 @@ namespace MelvoRia
                     {
                         serial = this.liste[i].Serial;
                         del(this.liste[i]);
+                        i = i - 1;
                     }
                 }
                 if (serial!="LAS-XXXXX")
