@@ -212,6 +212,8 @@ namespace SelriTix
                     count--;
                 }
             }
+
+            Array.Resize(ref liste, count);
         }
 
         /// <summary>
@@ -361,8 +363,8 @@ namespace SelriTix
                 int j; int k;
                 bool present = false;
                 // this.Count is read again on every pass, and del lowers it while liste is
-                // replaced; after a removal j moves on, so the entry shifted into slot j is not
-                // checked.
+                // replaced; after a removal j steps back, so the entry shifted into slot j is
+                // checked next.
                 for (j = 0; j < this.Count; j++)
                 {
                     present = false;
@@ -374,6 +376,7 @@ namespace SelriTix
                     {
                         serial = this.liste[j].Serial;
                         this.del(this.liste[j]);
+                        j--;
                     }
                 }
                 if (serial != "LNCC-XXXXX")
