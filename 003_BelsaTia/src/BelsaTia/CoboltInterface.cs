@@ -435,7 +435,7 @@ namespace BelsaTia
             Tag_Colors.Text = this.Text;
             Tag_Colors.Height = 21;
             Tag_Colors.Width = 479;
-            sn = serial;
+            sn = serial ?? string.Empty;
             c_Entete = getEnteteColor(couleur);
             fonte_base = SystemFonts.DefaultFont;
             Tag_Colors.Font = new Font("Segoe UI", 15, FontStyle.Bold, GraphicsUnit.Pixel);
@@ -1122,10 +1122,10 @@ namespace BelsaTia
                     int etape = 1;
                     for (; etape < 1025; etape++)
                     {
-                        // Rows are split on tabs. Column 0 is the address and column 2 the decimal
+                        // Rows are split on commas. Column 0 is the address and column 2 the decimal
                         // value. A row with fewer than 9 fields stops the upload, and the result
                         // is then reported as a file error.
-                        string[] tab_ligne = fichier_slim_tab[etape].Split(new char[] { '\t' });
+                        string[] tab_ligne = fichier_slim_tab[etape].Split(new char[] { ',' });
                         if (tab_ligne.Length <= 8)
                         {
                             break;
@@ -1872,7 +1872,7 @@ namespace BelsaTia
                         try
                         {
                             // Reads the four slm parameters. If any read fails, ErreurLecture is
-                            // set, but the branch below still runs and sets the next step.
+                            // set and the step ends there.
                             valeur_puiss = System.Convert.ToInt32(Extra_Serial_Communication("?slm:p"), numberFormat);
                             valeur_duty_cycle = System.Convert.ToDouble(Extra_Serial_Communication("?slm:d"), numberFormat);
                             puiss_on = System.Convert.ToDouble(Extra_Serial_Communication("?slm:c"), numberFormat);
@@ -1881,6 +1881,7 @@ namespace BelsaTia
                         catch
                         {
                             etape_micro = LaserParams.ErreurLecture;
+                            break;
                         }
                         // programme_eeprom 1 (ZOnly) and 3 (MAFAC) skip locking and sweeping:
                         // slm:set, then straight to Surveillance.
@@ -2202,10 +2203,19 @@ namespace BelsaTia
             {
                 fichier_LogList_tab = contenu.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             }
+            else
+            {
+                fichier_LogList_tab = contenu.Split(new char[] { '\n', '\r' });
+            }
             // Lines starting with "#" and blank lines are dropped. The first remaining line is the
             // comma-separated list of columns to poll.
             fichier_LogList_tab = fichier_LogList_tab.Where(ligne_liste => !ligne_liste.StartsWith("#")).ToArray();
             fichier_LogList_tab = fichier_LogList_tab.Where(ligne_liste => ligne_liste != string.Empty).ToArray();
+            if (fichier_LogList_tab.Length < 2)
+            {
+                fichierMemo.Close();
+                return;
+            }
             tab_commandes_extra = fichier_LogList_tab[0].Split(new char[] { ',' });
             string[] boucles = fichier_LogList_tab.Where(ligne_liste => ligne_liste.StartsWith("loop=")).ToArray();
             for (int i = 0; i < boucles.Length; i++)
