@@ -239,8 +239,18 @@ namespace Tests
                     Assert.Equal("33.0", Ask("LAS-07103", "?SETPWR"));
                     Assert.Equal("ON", Ask("LAS-07103", "?MAIN"));
 
-                    // "?debug" runs a script one line per second and logs its commands' replies.
+                    // A script of one line has no step to run: its log is left empty.
                     string script = Path.Combine(folder, "script.txt");
+                    File.WriteAllText(script, "Temperature");
+                    Ui.Run(() => command.Text = "?debug");
+                    picked = PickFile(Ui.Field<OpenFileDialog>(lbx, "openFileDialog"), script);
+                    Ui.Call(lbx, "btnSend_Click", lbx, EventArgs.Empty);
+                    picked.Wait();
+                    string empty = Directory.GetFiles(folder, "Debug_Console_*").Single();
+                    Assert.Empty(Lines(empty));
+                    File.Delete(empty);
+
+                    // "?debug" runs a script one line per second and logs its commands' replies.
                     File.WriteAllText(script, "Temperature,?SETPWR\n// a comment\n?SETPWR20\nRepeat=2\nDelay=1\n?SETPWR30\n");
                     Ui.Run(() => command.Text = "?debug");
                     picked = PickFile(Ui.Field<OpenFileDialog>(lbx, "openFileDialog"), script);

@@ -921,8 +921,13 @@ namespace BelsaTia
 
 		private string SendHttpCommand(string ip, string command)
 		{
-			Stream s = HttpWebRequest.Create("http://" + ip + "/?" + command.Trim() + "&type=xml").GetResponse().GetResponseStream();
-			string str2 = new StreamReader(s).ReadToEnd();
+			string str2;
+			using (WebResponse response = HttpWebRequest.Create("http://" + ip + "/?" + command.Trim() + "&type=xml").GetResponse())
+			using (Stream s = response.GetResponseStream())
+			using (StreamReader reader = new StreamReader(s))
+			{
+				str2 = reader.ReadToEnd();
+			}
 			try
 			{
 				// The value is the text between the second and third double quotes on the second
@@ -1814,12 +1819,21 @@ namespace BelsaTia
 			{
 				this.scriptLines = str2.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 			}
+			else
+			{
+				this.scriptLines = str2.Split(new char[] { '\n' }, StringSplitOptions.None);
+			}
 			this.scriptLines = (from x in this.scriptLines
 				where !x.StartsWith("//")
 				select x).ToArray<string>();
 			this.scriptLines = (from x in this.scriptLines
 				where x != string.Empty
 				select x).ToArray<string>();
+			if (this.scriptLines.Length < 2)
+			{
+				this.logWriter.Close();
+				return;
+			}
 			this.tab_commandes_extra = this.scriptLines[0].Split(new char[] { ',' });
 			string[] source = (from x in this.scriptLines
 				where x.StartsWith("Repeat=")
