@@ -526,9 +526,8 @@ namespace BelsaTia
                         Send(SCON);
                         try
                         {
-                            // If any parse fails, the state is set to Error2, but execution
-                            // continues into the branch below, which can overwrite the state on
-                            // the same tick with values that were only partly updated.
+                            // If any parse fails, the state is set to Error2 and the rest of this
+                            // step is skipped.
                             pollIntervalIndex = Convert.ToInt32(SendAndParse(SPEEDC), numberFormat);
                             powerValue = Convert.ToDouble(SendAndParse(PSET), numberFormat);
                             currentValue = Convert.ToDouble(SendAndParse(CCURVE), numberFormat);
@@ -537,6 +536,7 @@ namespace BelsaTia
                         catch
                         {
                             laserParams = LaserParams.Error2;
+                            break;
                         }
                         // lancement de la courbe de recalibration
                         if (accessLevel == 1 || accessLevel == 3)
@@ -547,12 +547,12 @@ namespace BelsaTia
                         else
                         {
                             Send(SPEED + pollIntervalIndex.ToString());
-                            Send(PWSET + powerValue.ToString());
+                            Send(PWSET + powerValue.ToString(numberFormat));
                             // The sweep starts 2 below the calibration current. For example, with
                             // currentValue 10 the starting value is 8.00, and the later ramps
                             // cycle between 8 and 12.
                             maxValue = currentValue - 2d;
-                            Send(ITEN + maxValue.ToString());
+                            Send(ITEN + maxValue.ToString(numberFormat));
                             laserParams = LaserParams.Arrive_to_test_area;
                         }
                     }
@@ -601,8 +601,8 @@ namespace BelsaTia
                         }
                     }
                     // Uses two decimals with numberFormat so the decimal separator does not depend
-                    // on the PC locale. The earlier ITEN send in Check_last_read uses the default
-                    // ToString without it.
+                    // on the PC locale. The earlier ITEN send in Check_last_read also uses
+                    // numberFormat, without the two-decimal format.
                     Send(ITEN + maxValue.ToString(".00", numberFormat));
                     break;
                 case LaserParams.go_down_2_50:
