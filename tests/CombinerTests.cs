@@ -13,7 +13,7 @@ namespace Tests
 {
     /// <summary>
     /// The combiner window (LNCCInterface) and its heads, each run from the program's start on the
-    /// device stand-in. Its USB and Ethernet windows close in their constructors at a hidden
+    /// device stand-in. Its USB and Ethernet windows stop in their constructors at a hidden
     /// string, so the window's jobs run on RS232.
     /// </summary>
     public class CombinerTests : IDisposable
@@ -276,7 +276,7 @@ namespace Tests
     /// <summary>
     /// The combiner by USB and by Ethernet is listed by the device list's probe. Its window then
     /// stops at a hidden string: the title query's reply starts with the hidden reject prefix
-    /// (empty), so the constructor closes it and the list's Show fails.
+    /// (empty), so the constructor lets the link go and the list shows no window.
     /// </summary>
     public class CombinerListTests
     {
@@ -296,6 +296,7 @@ namespace Tests
                     LasersList list = Ui.Run(() => main.MdiChildren.OfType<LasersList>().Single());
                     ListBox rows = Ui.Field<ListBox>(list, "nc_boxx");
                     Assert.Equal(new[] { "s:CSB-14007", "e:CB-LNCC" }, Ui.Run(() => rows.Items.Cast<object>().Select(r => r.ToString()).ToArray()));
+                    Assert.DoesNotContain(DeviceListTests.Connect(list, "s:CSB-14007"), f => f is LNCCInterface);
                 }
                 finally
                 {

@@ -349,8 +349,8 @@ namespace Tests
         [Fact]
         public void TheOutputNameDialogSavesTheTwoNamesOfAModule()
         {
-            Probe();
-            using (Ui.Devices("usb lncc CSB-07108 CSB-LNCC"))
+            Probe(174);
+            using (Ui.Devices("com174 lncc CSB-07108 CSB-LNCC"))
             {
                 MainWindow main = Ui.StartProgram();
                 try

@@ -243,7 +243,7 @@ namespace BelsaTia
         /// <summary>
         /// USB constructor. It opens the combiner, queries the unit twice and uses the second reply
         /// as the window title and device identity. An empty reply, or one with the rejected
-        /// prefix, closes the form.
+        /// prefix, is handled like a failed query.
         /// </summary>
         public LNCCInterface(Combiner comb)
         {
@@ -259,7 +259,7 @@ namespace BelsaTia
                 str = this.Comb.Send(StringTable.qb(-414996131));
                 if ((str == string.Empty) || str.StartsWith(StringTable.qb(-414996836)))
                 {
-                    this.Close();
+                    throw new InvalidOperationException();
                 }
                 this.Text = str;
                 this.deviceIdentity = str;
@@ -309,7 +309,7 @@ namespace BelsaTia
                     str = this.ethernet_send(StringTable.qb(-414996131), out num);
                     if ((str == string.Empty) || str.StartsWith(StringTable.qb(-414996836)))
                     {
-                        this.Close();
+                        throw new InvalidOperationException();
                     }
                     this.Text = str;
                     this.deviceIdentity = str;
