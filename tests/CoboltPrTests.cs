@@ -224,6 +224,9 @@ namespace Tests
                     // The monitoring commands are hidden strings: what the poll shows is the unit's error reply.
                     Assert.True(Ui.WaitFor(() => Shown(pr, "label_puissance3") == PrError));
                     Assert.Equal("P = 0 / 100 mW", Shown(pr, "label_timer"));
+                    // PR manual reads the OPT table first: the error reply ends the read with no row.
+                    Ui.Call(pr, "radioButton_PRmanual_Click", pr, EventArgs.Empty);
+                    Assert.Equal(0, Ui.Run(() => Ui.Field<DataGridView>(pr, "dataGridView_OPT").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow)));
                 }
                 finally
                 {

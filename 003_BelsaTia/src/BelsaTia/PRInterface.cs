@@ -813,6 +813,7 @@ namespace BelsaTia
                         catch
                         {
                             pr_state = LaserParams.ParseError;
+                            break;
                         }
                         if (pr_mode == 1 || pr_mode == 3)
                         {
@@ -822,9 +823,9 @@ namespace BelsaTia
                         else
                         {
                             command(StringTable.Get(-415004998) + pr_current.ToString());
-                            command(StringTable.Get(-415005008) + pr_power.ToString());
+                            command(StringTable.Get(-415005008) + pr_power.ToString(provider));
                             v_offset = pr_target - 2;
-                            command(StringTable.Get(-415005020) + v_offset.ToString());
+                            command(StringTable.Get(-415005020) + v_offset.ToString(provider));
                             pr_state = LaserParams.WaitLock;
                         }
                     }
@@ -1069,8 +1070,15 @@ namespace BelsaTia
                 text = File.ReadAllText(script);
             if (text.Contains(Environment.NewLine))
                 ScriptText = text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            else
+                ScriptText = text.Split(new char[] { '\n' });
             ScriptText = ScriptText.Where(x => !x.StartsWith("@")).ToArray();
             ScriptText = ScriptText.Where(x => x != string.Empty).ToArray();
+            if (ScriptText.Length < 2)
+            {
+                monitoring_logger.Close();
+                return;
+            }
             queryCommands = ScriptText[0].Split(new char[] { ',' });
             Array.Resize(ref responseValues, queryCommands.Length);
             string[] attendre = ScriptText.Where(x => x.StartsWith("#Loop")).ToArray();
@@ -1491,9 +1499,9 @@ namespace BelsaTia
             if (radioButton_mask.Checked)
             {
                 if (checkbox_ExtDevice.Checked)
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString() + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider) + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString(provider));
                 else
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider));
             }
         }
         private void numericUpdown_amp_ValueChanged(object sender, EventArgs e)
@@ -1501,9 +1509,9 @@ namespace BelsaTia
             if (radioButton_mask.Checked)
             {
                 if (checkbox_ExtDevice.Checked)
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString() + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider) + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString(provider));
                 else
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider));
             }
         }
         private void numericUpDown_targetPower_ValueChanged(object sender, EventArgs e)
@@ -1511,9 +1519,9 @@ namespace BelsaTia
             if (radioButton_mask.Checked)
             {
                 if (checkbox_ExtDevice.Checked)
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString() + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider) + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString(provider));
                 else
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider));
             }
         }
         private void checkbox_ExtDevice_CheckedChanged(object sender, EventArgs e)
@@ -1521,9 +1529,9 @@ namespace BelsaTia
             if (radioButton_mask.Checked)
             {
                 if (checkbox_ExtDevice.Checked)
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString() + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider) + StringTable.Get(-414996778) + numericUpDown_targetPower.Value.ToString(provider));
                 else
-                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString());
+                    command(StringTable.Get(-414989053) + numericUpdown_amp.Value.ToString(provider));
             }
         }
         private void radioButton_PRauto_Click(object sender, EventArgs e)
@@ -1550,6 +1558,8 @@ namespace BelsaTia
             do
             {
                 reponse = command(StringTable.Get(-414989017) + reduction + StringTable.Get(-414996778) + index.ToString());
+                if (reponse.Split(new char[] { ' ' }).Length < 3)
+                    break;
                 dataGridView_OPT.Rows.Add(new object[] { reponse.Split(new char[] { ' ' })[0], reponse.Split(new char[] { ' ' })[1], reponse.Split(new char[] { ' ' })[2] });
                 index++;
             } while (reponse.Split(new char[] { ' ' })[2] != StringTable.Get(-415001305) && index < 14);
