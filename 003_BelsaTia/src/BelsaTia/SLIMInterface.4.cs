@@ -266,7 +266,7 @@ namespace BelsaTia
 							break;
 						}
 
-						unused = SendCommand( "ADD=" + ligne[0] + " VALUE=" + ligne[2] );
+						unused = SendCommand( "ADD=" + ligne[0] + " VALUE=" + ligne[4] );
 					}
 					// Sent whether or not the upload finished, so an aborted import still restores
 					// the saved value.
