@@ -260,6 +260,7 @@ namespace BelsaTia
                         catch
                         {
                             currentState = ConnectionState.ReadError;
+                            break;
                         }
 
                         // Modes 1 and 3 go straight to Hold without sweeping.
@@ -273,10 +274,10 @@ namespace BelsaTia
                             if (mode == 2)
                             {
                                 SendCommand(StringDecoder.qb(-415004998) + powerLevel.ToString());
-                                SendCommand(StringDecoder.qb(-415005008) + currentValue.ToString());
+                                SendCommand(StringDecoder.qb(-415005008) + currentValue.ToString(numberFormat));
                                 // The sweep starts at the lower end, minValue - margin.
                                 averageValue = minValue - margin;
-                                SendCommand(StringDecoder.qb(-415005020) + averageValue.ToString());
+                                SendCommand(StringDecoder.qb(-415005020) + averageValue.ToString(numberFormat));
                             }
                             else if (mode == 5)
                             {
