@@ -307,15 +307,17 @@ namespace BelsaTia
             {
                 fics = System.IO.File.ReadAllText(nom_param_nouveaufic);
             }
-            // The text is split only when it contains a newline. Otherwise responseLines keeps
-            // whatever it held before.
-            if (fics.Contains(Environment.NewLine))
-            {
-                responseLines = fics.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-            }
+            // The text is always split, so a single-line file gives one line and an empty text
+            // gives no lines.
+            responseLines = fics.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
 
             responseLines = responseLines.Where(x => !string.IsNullOrEmpty(x)).ToArray();
             responseLines = responseLines.Where(x => !string.IsNullOrWhiteSpace(x)).ToArray();
+            if (responseLines.Length < 2)
+            {
+                logWriter.Close();
+                return;
+            }
             // The first non-blank line is the comma-separated list of commands that become the log
             // columns.
             tab_commandes_extra = responseLines[0].Split(',');
