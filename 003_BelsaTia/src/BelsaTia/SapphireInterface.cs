@@ -1665,10 +1665,11 @@ namespace BelsaTia
                         }
                         catch
                         {
-                            // A read failure sets the error step, but the code below still runs in
-                            // the same tick and can overwrite etape. Fields that failed to parse
-                            // keep their previous values.
+                            // A read failure sets the error step and ends this step for the tick,
+                            // so no setpoint is sent. Fields that failed to parse keep their
+                            // previous values.
                             etape = LaserParams.ErreurLecture;
+                            break;
                         }
                         // Types 1 and 3 skip thermal cycling and go straight to monitoring.
                         if (type_test == 1 || type_test == 3)
@@ -1679,11 +1680,11 @@ namespace BelsaTia
                         else
                         {
                             Send(StringTable.qb(-415004998) + debit.ToString());
-                            Send(StringTable.qb(-415005008) + temperature_amb.ToString());
+                            Send(StringTable.qb(-415005008) + temperature_amb.ToString(nfi));
                             // The sweep starts 2 degrees below the laser temperature read here.
                             // Example: a reading of 30.0 gives a start setpoint of 28.0.
                             temperature_consigne = temperature_laser - 2d;
-                            Send(StringTable.qb(-415005020) + temperature_consigne.ToString());
+                            Send(StringTable.qb(-415005020) + temperature_consigne.ToString(nfi));
                             etape = LaserParams.Stabilisation;
                         }
                     }
@@ -1935,6 +1936,29 @@ namespace BelsaTia
             {
                 arret_log();
             }
+            string contenu = string.Empty;
+            if (source == string.Empty)
+            {
+                openFileDialog1.FileName = string.Empty;
+                if (openFileDialog1.ShowDialog() == DialogResult.OK && openFileDialog1.FileName.Length > 0)
+                {
+                    contenu = File.ReadAllText(openFileDialog1.FileName);
+                }
+            }
+            else
+            {
+                contenu = File.ReadAllText(source);
+            }
+            lignes_fichier = contenu.Split(new char[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+            // Comment lines (with the given prefix) and empty lines are removed. The first
+            // remaining line is the comma-separated list of extra commands to log, and execution
+            // starts at line 1.
+            lignes_fichier = lignes_fichier.Where(ligne => !ligne.StartsWith(StringTable.qb(-414995355))).ToArray();
+            lignes_fichier = lignes_fichier.Where(ligne => ligne != string.Empty).ToArray();
+            if (lignes_fichier.Length < 2)
+            {
+                return;
+            }
             this.Height = 170;
             groupBoxControle.Visible = false;
             groupBox1.Visible = false;
@@ -1957,28 +1981,6 @@ namespace BelsaTia
             BEnvCmd.Location = new Point(140, 30);
             Send(StringTable.qb(-415004883));
             cmdFile = new StreamWriter(fichier);
-            string contenu = string.Empty;
-            if (source == string.Empty)
-            {
-                openFileDialog1.FileName = string.Empty;
-                if (openFileDialog1.ShowDialog() == DialogResult.OK && openFileDialog1.FileName.Length > 0)
-                {
-                    contenu = File.ReadAllText(openFileDialog1.FileName);
-                }
-            }
-            else
-            {
-                contenu = File.ReadAllText(source);
-            }
-            if (contenu.Contains(Environment.NewLine))
-            {
-                lignes_fichier = contenu.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-            }
-            // Comment lines (with the given prefix) and empty lines are removed. The first
-            // remaining line is the comma-separated list of extra commands to log, and execution
-            // starts at line 1.
-            lignes_fichier = lignes_fichier.Where(ligne => !ligne.StartsWith(StringTable.qb(-414995355))).ToArray();
-            lignes_fichier = lignes_fichier.Where(ligne => ligne != string.Empty).ToArray();
             tab_commandes_extra = lignes_fichier[0].Split(new char[] { ',' });
             string[] attentes = lignes_fichier.Where(ligne => ligne.StartsWith(StringTable.qb(-414995427))).ToArray();
             for (int i = 0; i < attentes.Length; i++)
@@ -2443,6 +2445,7 @@ namespace BelsaTia
                         if (log_demande)
                         {
                             ecriture_log();
+                            log_demande = false;
                         }
                     }
                     break;
@@ -2484,6 +2487,11 @@ namespace BelsaTia
                             etat_acqui = EtatAcquisition.Inactif;
                             maj_demandee = false;
                             maj_etat();
+                            if (log_demande)
+                            {
+                                ecriture_log();
+                                log_demande = false;
+                            }
                         }
                     }
                     break;
