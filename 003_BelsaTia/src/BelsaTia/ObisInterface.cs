@@ -1870,8 +1870,17 @@ namespace BelsaTia
             {
                 slim_params = contenu.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             }
+            else
+            {
+                slim_params = contenu.Split(new char[] { '\n' });
+            }
             slim_params = slim_params.Where(ligne => !ligne.StartsWith(StringTable.qb(-414995355))).ToArray();
             slim_params = slim_params.Where(ligne => ligne != string.Empty).ToArray();
+            if (slim_params.Length < 2)
+            {
+                file.Close();
+                return;
+            }
             tab_commandes_extra = slim_params[0].Split(',');
             attentes = slim_params.Where(ligne => ligne.StartsWith(StringTable.qb(-414995427))).ToArray();
             string entete;
