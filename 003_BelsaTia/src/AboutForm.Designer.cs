@@ -1,6 +1,6 @@
 internal sealed partial class AboutForm
 {
-    private void btc()
+    private void InitializeComponent()
     {
         this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
         this.logoPictureBox = new System.Windows.Forms.PictureBox();

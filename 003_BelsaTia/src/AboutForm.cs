@@ -13,7 +13,7 @@ private System.Windows.Forms.Button okButton;
 /// </summary>
 public AboutForm()
 {
-btc();
+InitializeComponent();
 // The version label shows a fixed prefix followed by the localized string.
 versionLabel.Text = StringDecoder.qb(-414997413) + ResourceStrings.GetLocalizedString();
 }

@@ -1,6 +1,6 @@
 public sealed partial class PlotForm
 {
-private void fp()
+private void InitializeComponent()
 {
 this.components = new System.ComponentModel.Container();
 this.parameterListBox = new System.Windows.Forms.CheckedListBox();

@@ -31,7 +31,7 @@ private System.Globalization.NumberFormatInfo numberFormat = new System.Globaliz
 private int expandedCommandIndex = -1;
 public PlotForm(BelsaTia.LBXInterface laser, string name)
 {
-fp();
+InitializeComponent();
 lbxInterface = laser;
 this.Text = lbxInterface.Text + StringDecoder.qb(-415004015);
 // One curve per extra command; a list longer than 30 plots only the first 30.
@@ -45,7 +45,7 @@ plotTimer.Interval = lbxInterface.log_interval;
 }
 public PlotForm(BelsaTia.SLIMInterface laser, string name)
 {
-fp();
+InitializeComponent();
 slimInterface = laser;
 this.Text = slimInterface.Text + StringDecoder.qb(-415004015);
 curveCount = slimInterface.tab_commandes_extra.Length;
@@ -75,7 +75,7 @@ plotTimer.Interval = slimInterface.log_interval;
 }
 public PlotForm(BelsaTia.PRInterface laser, string name)
 {
-fp();
+InitializeComponent();
 prInterface = laser;
 this.Text = prInterface.Text + StringDecoder.qb(-415004015);
 curveCount = prInterface.queryCommands.Length;
@@ -88,7 +88,7 @@ plotTimer.Interval = prInterface.logInterval;
 }
 public PlotForm(SerialForm form, string name)
 {
-fp();
+InitializeComponent();
 serialForm = form;
 this.Text = form.Text + StringDecoder.qb(-415004015);
 curveCount = form.Commands.Length;
@@ -150,8 +150,8 @@ return serialForm.LastLogTime;
 return slimInterface.date_debut;
 }
 /// <summary>
-/// The curves are built here rather than in fp(), because each constructor sets curveCount after
-/// fp() has run.
+/// The curves are built here rather than in InitializeComponent(), because each constructor
+/// sets curveCount after InitializeComponent() has run.
 /// </summary>
 private void PlotForm_Load(object sender, System.EventArgs e)
 {

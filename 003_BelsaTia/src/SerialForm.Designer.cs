@@ -1,6 +1,6 @@
 public sealed partial class SerialForm
 {
-private void hy()
+private void InitializeComponent()
 {
 this.components = new System.ComponentModel.Container();
 this.serialPort = new System.IO.Ports.SerialPort(this.components);

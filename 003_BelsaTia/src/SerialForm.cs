@@ -53,7 +53,7 @@ private System.Windows.Forms.Label minimumLabel;
 private System.Windows.Forms.Label maximumLabel;
 public SerialForm(string portName)
 {
-hy();
+InitializeComponent();
 serialPort.PortName = portName;
 connectButton.Visible = false;
 try

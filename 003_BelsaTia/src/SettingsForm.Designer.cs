@@ -1,6 +1,6 @@
 public sealed partial class SettingsForm
 {
-    private void dt()
+    private void InitializeComponent()
     {
         this.okButton = new System.Windows.Forms.Button();
         this.cancelButton = new System.Windows.Forms.Button();

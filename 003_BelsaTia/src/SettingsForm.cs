@@ -20,7 +20,7 @@ private System.Windows.Forms.CheckBox consoleCheckBox;
 public SettingsForm()
 {
 // Controls must be built before the stored settings are copied into them.
-dt();
+InitializeComponent();
 logCheckBox.Checked = BelsaTia.Properties.Settings.Default.log;
 // NumericUpDown throws if the stored interval lies outside its Minimum and Maximum, so the setting
 // must fit that range.
