@@ -640,7 +640,7 @@ namespace BelsaTia
             // Unpinning happens before the parent is notified, so the closing window is not
             // treated as pinned.
             epingle = false;
-            (MdiParent as MainWindow).ki();
+            (MdiParent as MainWindow).StackPinnedChildren();
         }
 
         private void bouton_usb_Click(object sender, EventArgs e)
@@ -746,7 +746,7 @@ namespace BelsaTia
                 }
 
                 Invalidate();
-                (MdiParent as MainWindow).ki();
+                (MdiParent as MainWindow).StackPinnedChildren();
 
                 // affichage de l'état du module -Total ou réduit)
                 mode_MB_radio(is_reduit);
@@ -761,7 +761,7 @@ namespace BelsaTia
 			epingle = !epingle;
 			if (!epingle)
 				Location = new Point((parent.Width - Width) / 2, (parent.Height - Height) / 2);
-			parent.ki();
+			parent.StackPinnedChildren();
 			lab_titre.Focus();
         }
 

@@ -2403,7 +2403,7 @@ namespace BelsaTia
                 }
             }
             epingle = false;
-            ((MainWindow)MdiParent).ki();
+            ((MainWindow)MdiParent).StackPinnedChildren();
         }
 
         /// <summary>
@@ -3055,7 +3055,7 @@ namespace BelsaTia
                 // When unpinned, the window is centered in the main window.
                 Location = new Point((fenetre_principale.Width - this.Width) / 2, (fenetre_principale.Height - this.Height) / 2);
             }
-            fenetre_principale.ki();
+            fenetre_principale.StackPinnedChildren();
             Tag_Colors.Focus();
         }
 
@@ -3079,7 +3079,7 @@ namespace BelsaTia
                     etat = true;
                 }
                 this.Invalidate();
-                ((MainWindow)MdiParent).ki();
+                ((MainWindow)MdiParent).StackPinnedChildren();
                 Aspect_fenetre(etat);
                 Tag_Colors.Focus();
             }

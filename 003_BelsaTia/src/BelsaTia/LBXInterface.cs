@@ -1138,7 +1138,7 @@ namespace BelsaTia
 				}
 				// epingle is cleared before the parent lays out its children again.
 				this.epingle = false;
-				((MainWindow)base.MdiParent).ki();
+				((MainWindow)base.MdiParent).StackPinnedChildren();
 			}
 			catch
 			{
@@ -2509,7 +2509,7 @@ namespace BelsaTia
 				visible = true;
 			}
 			this.Invalidate();
-			((MainWindow)base.MdiParent).ki();
+			((MainWindow)base.MdiParent).StackPinnedChildren();
 			this.gbTemperature.Visible = visible;
 			this.gbSpControl.Visible = visible;
 			this.gbCwControl.Visible = visible;
@@ -2575,7 +2575,7 @@ namespace BelsaTia
 				// Unpinning centres the window in the MDI parent.
 				base.Location = new Point((mdiParent.Width - base.Width) / 2, (mdiParent.Height - base.Height) / 2);
 			}
-			mdiParent.ki();
+			mdiParent.StackPinnedChildren();
 			this.lblTitle.Focus();
 		}
 

@@ -336,11 +336,11 @@ namespace BelsaTia
                 }
             }
             // The cast throws if the MDI parent is not a MainWindow; it sits outside the try
-            // block, so only ki() failures are swallowed.
+            // block, so only StackPinnedChildren() failures are swallowed.
             MainWindow mdiParent = (MainWindow) base.MdiParent;
             try
             {
-                mdiParent.ki();
+                mdiParent.StackPinnedChildren();
             }
             catch
             {

@@ -464,7 +464,7 @@ namespace BelsaTia
                 visible = true;
             }
             this.Invalidate();
-            ((MainWindow)MdiParent).ki();
+            ((MainWindow)MdiParent).StackPinnedChildren();
             consoleGroup.Visible = visible;
             // Runs after consoleGroup.Visible is set, so the layout sees the new visibility.
             ArrangeControls(visible);
@@ -524,7 +524,7 @@ namespace BelsaTia
                 // Unpinning re-centres the form in the parent window.
                 Location = new System.Drawing.Point((parent.Width - this.Width) / 2, (parent.Height - this.Height) / 2);
             }
-            parent.ki();
+            parent.StackPinnedChildren();
             monitorLabel8.Focus();
         }
         #endregion

@@ -64,7 +64,7 @@ namespace BelsaTia
         }
 
         /// <summary>Stacks the pinned windows one under the other in the column at x = 200.</summary>
-        public void ki()
+        public void StackPinnedChildren()
         {
             int top = 1;
             foreach (Form child in PinnedChildren())

@@ -2032,7 +2032,7 @@ namespace BelsaTia
                 }
             }
             epingle = false;
-            ((MainWindow)MdiParent).ki();
+            ((MainWindow)MdiParent).StackPinnedChildren();
         }
 
         private void button_ON_Click(object sender, System.EventArgs e)
@@ -2681,7 +2681,7 @@ namespace BelsaTia
             {
                 Location = new System.Drawing.Point((fenetre.Width - this.Width) / 2, (fenetre.Height - this.Height) / 2);
             }
-            fenetre.ki();
+            fenetre.StackPinnedChildren();
             label_couleur.Focus();
         }
 
@@ -2709,7 +2709,7 @@ namespace BelsaTia
                     deplie = true;
                 }
                 this.Invalidate();
-                ((MainWindow)MdiParent).ki();
+                ((MainWindow)MdiParent).StackPinnedChildren();
                 fonctionnement_interface(deplie);
                 label_couleur.Focus();
             }

@@ -769,7 +769,7 @@ namespace BelsaTia
             }
             catch { }
 
-            ((MainWindow)(this.MdiParent)).ki();
+            ((MainWindow)(this.MdiParent)).StackPinnedChildren();
         }
 
         private void SendResetCommand(object sender, EventArgs e)

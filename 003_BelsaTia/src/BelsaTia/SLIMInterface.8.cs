@@ -861,7 +861,7 @@ namespace BelsaTia
       {
         base.Location = new System.Drawing.Point((mainWindow.Width - base.Width) / 2, (mainWindow.Height - base.Height) / 2);
       }
-      mainWindow.ki();
+      mainWindow.StackPinnedChildren();
       watchdogLabel.Focus();
     }
 
@@ -904,7 +904,7 @@ namespace BelsaTia
           expanded = true;
         }
         base.Invalidate();
-        ((MainWindow) base.MdiParent).ki();
+        ((MainWindow) base.MdiParent).StackPinnedChildren();
         ApplyLayout(expanded);
         watchdogLabel.Focus();
       }

@@ -2159,7 +2159,7 @@ namespace BelsaTia
             }
             // The main window then re-arranges its children.
             epingle = false;
-            ((MainWindow)MdiParent).ki();
+            ((MainWindow)MdiParent).StackPinnedChildren();
         }
 
         private void buttonEtatLaser_Click(object sender, EventArgs e)
@@ -2627,7 +2627,7 @@ namespace BelsaTia
                 // dragged.
                 Location = new Point((fenetre.Width - this.Width) / 2, (fenetre.Height - this.Height) / 2);
             }
-            fenetre.ki();
+            fenetre.StackPinnedChildren();
             labelTitle.Focus();
         }
 
@@ -2653,7 +2653,7 @@ namespace BelsaTia
                     agrandi = true;
                 }
                 this.Invalidate();
-                ((MainWindow)MdiParent).ki();
+                ((MainWindow)MdiParent).StackPinnedChildren();
                 display_extra_interface(agrandi);
                 labelTitle.Focus();
             }
