@@ -83,13 +83,13 @@ link.Dispose();
 isConnected = false;
 }
 // Runs on both the success and failure paths.
-hq();
+ReadSettings();
 }
 /// <summary>
 /// Reads the settings the way the laser windows' lecture_params does: the log interval paces the
 /// poll, and the parameter list gives the commands whose replies are polled and plotted.
 /// </summary>
-private void hq()
+private void ReadSettings()
 {
 LogInterval = BelsaTia.Properties.Settings.Default.log_intervalle;
 pollTimer.Interval = LogInterval;
