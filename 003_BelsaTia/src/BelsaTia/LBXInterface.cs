@@ -82,7 +82,7 @@ namespace BelsaTia
 		/// <summary>
 		/// Defaults to 1000 ms; lecture_params replaces it with the stored setting.
 		/// </summary>
-		public int log_interval = 0x3e8;
+		public int log_interval = 1000;
 		public string[] tab_commandes_extra;
 		public string[] tab_reponses_extra;
 		public string type_laser;
@@ -778,7 +778,7 @@ namespace BelsaTia
 								if (this.debugEnabled)
 								{
 									TimeSpan span = DateTime.Now.Subtract(this.date_debut_debug);
-									str = str + ((span.Days * 0x18) + span.Hours).ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00") + "\t";
+									str = str + ((span.Days * 24) + span.Hours).ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00") + "\t";
 									str = str + " - " + this.entete_lncc + txt;
 									this.debugWriter.WriteLine(str);
 									this.debugWriter.Flush();
@@ -799,7 +799,7 @@ namespace BelsaTia
 										try
 										{
 											TimeSpan span2 = DateTime.Now.Subtract(this.date_debut_debug);
-											str = str + ((span2.Days * 0x18) + span2.Hours).ToString("00") + ":" + span2.Minutes.ToString("00") + ":" + span2.Seconds.ToString("00") + "\t";
+											str = str + ((span2.Days * 24) + span2.Hours).ToString("00") + ":" + span2.Minutes.ToString("00") + ":" + span2.Seconds.ToString("00") + "\t";
 											str = str + " - ERREUR - " + this.entete_lncc + txt + " - " + str3;
 											this.debugWriter.WriteLine(str);
 											this.debugWriter.Flush();
@@ -1892,7 +1892,7 @@ namespace BelsaTia
 			string txt = string.Empty;
 			TimeSpan span = DateTime.Now.Subtract(this.date_debut);
 			// Days are folded into hours; for example, 1 day 2 h 3 min 4 s is written "26:03:04".
-			txt = txt + ((span.Days * 0x18) + span.Hours).ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00") + "\t";
+			txt = txt + ((span.Days * 24) + span.Hours).ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00") + "\t";
 			int i = 0;
 			// Replies are written in the order of tab_commandes_extra.
 			while (i < this.tab_commandes_extra.Length)
@@ -2454,7 +2454,7 @@ namespace BelsaTia
 			{
 				// Delay=n sets the logging interval to n seconds; for example, Delay=5 gives 5000
 				// ms.
-				this.acquisitionTimer.Interval = Convert.ToInt32(t.Split(new char[] { '=' })[1]) * 0x3e8;
+				this.acquisitionTimer.Interval = Convert.ToInt32(t.Split(new char[] { '=' })[1]) * 1000;
 				this.scriptIndex++;
 			}
 			else if (t.StartsWith("Repeat="))

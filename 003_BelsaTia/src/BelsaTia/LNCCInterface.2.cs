@@ -405,7 +405,7 @@ namespace BelsaTia
                     try
                     {
                         TimeSpan span = DateTime.Now.Subtract(this.date_debut_debug);
-                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span.Days * 0x18) + span.Hours, span.Minutes, span.Seconds);
+                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span.Days * 24) + span.Hours, span.Minutes, span.Seconds);
                         str = str + "ethernet_send_wait_error";
                         this.debugLogWriter.WriteLine(str);
                         this.debugLogWriter.Flush();
@@ -428,7 +428,7 @@ namespace BelsaTia
                     try
                     {
                         TimeSpan span2 = DateTime.Now.Subtract(this.date_debut_debug);
-                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span2.Days * 0x18) + span2.Hours, span2.Minutes, span2.Seconds);
+                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span2.Days * 24) + span2.Hours, span2.Minutes, span2.Seconds);
                         str = str + "ethernet_send_error";
                         this.debugLogWriter.WriteLine(str);
                         this.debugLogWriter.Flush();
@@ -452,7 +452,7 @@ namespace BelsaTia
                     try
                     {
                         TimeSpan span3 = DateTime.Now.Subtract(this.date_debut_debug);
-                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span3.Days * 0x18) + span3.Hours, span3.Minutes, span3.Seconds);
+                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span3.Days * 24) + span3.Hours, span3.Minutes, span3.Seconds);
                         str = str + "ethernet_receive_error";
                         this.debugLogWriter.WriteLine(str);
                         this.debugLogWriter.Flush();
@@ -469,7 +469,7 @@ namespace BelsaTia
                 try
                 {
                     TimeSpan span4 = DateTime.Now.Subtract(this.date_debut_debug);
-                    str = str + string.Format("{0:00}:{1:00}:{2:00},", (span4.Days * 0x18) + span4.Hours, span4.Minutes, span4.Seconds);
+                    str = str + string.Format("{0:00}:{1:00}:{2:00},", (span4.Days * 24) + span4.Hours, span4.Minutes, span4.Seconds);
                     str = str + "ethernet_receive_no_bytes => error with command " + command + "_result_" + Encoding.ASCII.GetString(buffer, 0, num);
                     this.debugLogWriter.WriteLine(str);
                     this.debugLogWriter.Flush();
@@ -487,7 +487,7 @@ namespace BelsaTia
                     try
                     {
                         TimeSpan span5 = DateTime.Now.Subtract(this.date_debut_debug);
-                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span5.Days * 0x18) + span5.Hours, span5.Minutes, span5.Seconds);
+                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span5.Days * 24) + span5.Hours, span5.Minutes, span5.Seconds);
                         str = str + "transmission => command : " + command + "_result_" + Encoding.ASCII.GetString(buffer, 0, num).Replace("\r\n", string.Empty);
                         this.debugLogWriter.WriteLine(str);
                         this.debugLogWriter.Flush();
@@ -509,7 +509,7 @@ namespace BelsaTia
                     try
                     {
                         TimeSpan span6 = DateTime.Now.Subtract(this.date_debut_debug);
-                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span6.Days * 0x18) + span6.Hours, span6.Minutes, span6.Seconds);
+                        str = str + string.Format("{0:00}:{1:00}:{2:00},", (span6.Days * 24) + span6.Hours, span6.Minutes, span6.Seconds);
                         str = str + "ethernet_send_release_error";
                         this.debugLogWriter.WriteLine(str);
                         this.debugLogWriter.Flush();
@@ -597,7 +597,7 @@ namespace BelsaTia
                             {
                                 str2 = string.Empty;
                                 TimeSpan span = DateTime.Now.Subtract(this.date_debut_debug);
-                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span.Days * 0x18) + span.Hours, span.Minutes, span.Seconds);
+                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span.Days * 24) + span.Hours, span.Minutes, span.Seconds);
                                 str2 = str2 + "Boxx_retry_" + (3u - num).ToString() + "_command_" + command + "_result_" + str3;
                                 this.debugLogWriter.WriteLine(str2);
                                 this.debugLogWriter.Flush();
@@ -634,7 +634,7 @@ namespace BelsaTia
                         {
                             str2 = string.Empty;
                             TimeSpan span2 = DateTime.Now.Subtract(this.date_debut_debug);
-                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span2.Days * 0x18) + span2.Hours, span2.Minutes, span2.Seconds);
+                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span2.Days * 24) + span2.Hours, span2.Minutes, span2.Seconds);
                             str2 = str2 + "ethernet_retry_" + (3u - num3).ToString() + "_command_" + command + "_result_" + str3;
                             if (num4 > 0)
                             {
@@ -655,7 +655,7 @@ namespace BelsaTia
                             {
                                 str2 = string.Empty;
                                 TimeSpan span3 = DateTime.Now.Subtract(this.date_debut_debug);
-                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span3.Days * 0x18) + span3.Hours, span3.Minutes, span3.Seconds);
+                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span3.Days * 24) + span3.Hours, span3.Minutes, span3.Seconds);
                                 str2 = str2 + "ethernet_reopen_failed";
                                 this.debugLogWriter.WriteLine(str2);
                                 this.debugLogWriter.Flush();
@@ -719,7 +719,7 @@ namespace BelsaTia
                                 {
                                     str2 = string.Empty;
                                     TimeSpan span4 = DateTime.Now.Subtract(this.date_debut_debug);
-                                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span4.Days * 0x18) + span4.Hours, span4.Minutes, span4.Seconds);
+                                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span4.Days * 24) + span4.Hours, span4.Minutes, span4.Seconds);
                                     str2 = str2 + "port_serie_pass_head_retry_" + (3u - num5).ToString() + "_command_" + command + "_result_" + str3;
                                     this.debugLogWriter.WriteLine(str2);
                                     this.debugLogWriter.Flush();
@@ -744,7 +744,7 @@ namespace BelsaTia
                                     {
                                         str2 = string.Empty;
                                         TimeSpan span5 = DateTime.Now.Subtract(this.date_debut_debug);
-                                        str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span5.Days * 0x18) + span5.Hours, span5.Minutes, span5.Seconds);
+                                        str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span5.Days * 24) + span5.Hours, span5.Minutes, span5.Seconds);
                                         str2 = str2 + "port_serie_pass_head_retry_" + (3u - num5).ToString() + "_command_" + command + "_result_" + str3;
                                         this.debugLogWriter.WriteLine(str2);
                                         this.debugLogWriter.Flush();
@@ -773,7 +773,7 @@ namespace BelsaTia
                             {
                                 str2 = string.Empty;
                                 TimeSpan span6 = DateTime.Now.Subtract(this.date_debut_debug);
-                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span6.Days * 0x18) + span6.Hours, span6.Minutes, span6.Seconds);
+                                str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span6.Days * 24) + span6.Hours, span6.Minutes, span6.Seconds);
                                 str2 = str2 + "port_serie_pass_head_retry_" + (3u - num5).ToString() + "_command_" + command + "_result_" + str3;
                                 this.debugLogWriter.WriteLine(str2);
                                 this.debugLogWriter.Flush();
@@ -808,7 +808,7 @@ namespace BelsaTia
                                 {
                                     str2 = string.Empty;
                                     TimeSpan span7 = DateTime.Now.Subtract(this.date_debut_debug);
-                                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span7.Days * 0x18) + span7.Hours, span7.Minutes, span7.Seconds);
+                                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span7.Days * 24) + span7.Hours, span7.Minutes, span7.Seconds);
                                     str2 = str2 + "port_serie_pass_head_retry_" + (3u - num5).ToString() + "_command_" + command + "_result_" + str3;
                                     this.debugLogWriter.WriteLine(str2);
                                     this.debugLogWriter.Flush();
@@ -833,7 +833,7 @@ namespace BelsaTia
                 {
                     str2 = string.Empty;
                     TimeSpan span8 = DateTime.Now.Subtract(this.date_debut_debug);
-                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span8.Days * 0x18) + span8.Hours, span8.Minutes, span8.Seconds);
+                    str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span8.Days * 24) + span8.Hours, span8.Minutes, span8.Seconds);
                     str2 = str2 + "USB_ETHERNET_SERIE_FALSE_Port_non_encore_open_commande_" + command + "_result_" + str3;
                     this.debugLogWriter.WriteLine(str2);
                     this.debugLogWriter.Flush();
@@ -848,7 +848,7 @@ namespace BelsaTia
                     {
                         str2 = string.Empty;
                         TimeSpan span9 = DateTime.Now.Subtract(this.date_debut_debug);
-                        str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span9.Days * 0x18) + span9.Hours, span9.Minutes, span9.Seconds);
+                        str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span9.Days * 24) + span9.Hours, span9.Minutes, span9.Seconds);
                         str2 = str2 + "catch_from_all_retries_commande_" + command + "_result_" + str3;
                         this.debugLogWriter.WriteLine(str2);
                         this.debugLogWriter.Flush();
@@ -878,7 +878,7 @@ namespace BelsaTia
                         if (this.IsEthernet)
                         {
                             TimeSpan span10 = DateTime.Now.Subtract(this.date_debut_debug);
-                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span10.Days * 0x18) + span10.Hours, span10.Minutes, span10.Seconds);
+                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span10.Days * 24) + span10.Hours, span10.Minutes, span10.Seconds);
                             str2 = str2 + "end nerr_error > 2 => close ethernet_link: comande_" + command + "_result_" + str3;
                             this.debugLogWriter.WriteLine(str2);
                             this.debugLogWriter.Flush();
@@ -886,7 +886,7 @@ namespace BelsaTia
                         else if (this.IsUSB)
                         {
                             TimeSpan span11 = DateTime.Now.Subtract(this.date_debut_debug);
-                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span11.Days * 0x18) + span11.Hours, span11.Minutes, span11.Seconds);
+                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span11.Days * 24) + span11.Hours, span11.Minutes, span11.Seconds);
                             str2 = str2 + "end nerr_comm > 2 => close USB: comande_" + command + "_result_" + str3;
                             this.debugLogWriter.WriteLine(str2);
                             this.debugLogWriter.Flush();
@@ -894,7 +894,7 @@ namespace BelsaTia
                         else
                         {
                             TimeSpan span12 = DateTime.Now.Subtract(this.date_debut_debug);
-                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span12.Days * 0x18) + span12.Hours, span12.Minutes, span12.Seconds);
+                            str2 = str2 + string.Format("{0:00}:{1:00}:{2:00},", (span12.Days * 24) + span12.Hours, span12.Minutes, span12.Seconds);
                             str2 = str2 + "end nerr_erroror commbox > 2 => close Port_serie_is_open: comande_" + command + "_result_" + str3;
                             this.debugLogWriter.WriteLine(str2);
                             this.debugLogWriter.Flush();

@@ -56,7 +56,7 @@ namespace BelsaTia
         /// <summary>
         /// Default interval of 1000 ms; lecture_params replaces it with the saved setting.
         /// </summary>
-        public int log_interval = 0x3e8;
+        public int log_interval = 1000;
         private StreamWriter logWriter;
         private StreamWriter debugLogWriter;
         public DateTime date_debut;

@@ -1160,7 +1160,7 @@ namespace BelsaTia
         SendCommand(StringDecoder.qb(-414996623));
         // Waits one second after the switch command before reading the state back, so the reply
         // reflects the new state.
-        Thread.Sleep(0x3e8);
+        Thread.Sleep(1000);
         defaultAnswers[0] = SendCommand(StringDecoder.qb(-415004974));
         connectionStatusLabel.Text = defaultAnswers[0];
         AppendToLog(StringDecoder.qb(-414996623));
@@ -1185,7 +1185,7 @@ namespace BelsaTia
           return;
         }
         SendCommand(StringDecoder.qb(-414996634));
-        Thread.Sleep(0x3e8);
+        Thread.Sleep(1000);
         defaultAnswers[0] = SendCommand(StringDecoder.qb(-415004974));
         connectionStatusLabel.Text = defaultAnswers[0];
         AppendToLog(StringDecoder.qb(-414996634));
