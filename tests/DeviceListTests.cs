@@ -181,7 +181,11 @@ namespace Tests
                     Assert.Equal(new[] { "LAS-00093", "LAS-00094" }, Ui.Run(() => lasers.Items.Cast<object>().Select(i => i.ToString().Split(' ')[0]).ToArray()));
                     Assert.Contains("fw-2.hex", Ui.Run(() => files.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
 
-                    // Update waits on its own thread for the mass-storage drive the unit never shows here.
+                    // With no laser chosen, Update does nothing.
+                    Ui.Run(() => lasers.SelectedIndex = -1);
+                    Ui.Call(form, "bAllumer_Click", form, EventArgs.Empty);
+
+                    // Update waits on its own thread, for a minute, for the mass-storage drive the unit never shows here.
                     Ui.Run(() => lasers.SelectedIndex = 1);
                     MethodInfo click = typeof(FirmwareUpdateForm).GetMethod("bAllumer_Click", BindingFlags.Instance | BindingFlags.NonPublic);
                     update = new Thread(() => click.Invoke(form, new object[] { form, EventArgs.Empty })) { IsBackground = true };
@@ -190,6 +194,7 @@ namespace Tests
                     Assert.True(Ui.WaitFor(() => infos.Text == "Waiting mass storage…"));
                     Assert.Contains("BOOT", devices.Heard("LAS-00094"));
                     Assert.DoesNotContain("BOOT", devices.Heard("LAS-00093"));
+                    Assert.True(Ui.WaitFor(() => infos.Text == "Mass storage not found", 70000));
                 }
                 finally
                 {

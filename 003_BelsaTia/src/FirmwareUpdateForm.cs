@@ -56,6 +56,7 @@ public sealed class FirmwareUpdateForm : Form
 
     private void bAllumer_Click(object sender, EventArgs e)
     {
+        if (Lasers.SelectedIndex < 0) return;
         infos.Text = "Send Boot…";
 
         //Update Statusbar
@@ -76,8 +77,9 @@ public sealed class FirmwareUpdateForm : Form
         //Update Statusbar
         Statusbar.Refresh();
 
-        // This polls once a second on the UI thread and waits until a drive labelled "Mass
-        // Storage" appears. The form is unresponsive meanwhile.
+        // This polls once a second on the UI thread, for at most a minute, until a drive labelled
+        // "Mass Storage" appears. The form is unresponsive meanwhile.
+        int attente = 0;
         do
         {
             System.Threading.Thread.Sleep(1000);
@@ -96,7 +98,12 @@ public sealed class FirmwareUpdateForm : Form
                 }
                 catch { }
             }
-        } while (Unite.VolumeLabel != "Mass Storage");
+        } while (Unite.VolumeLabel != "Mass Storage" && ++attente < 60);
+        if (Unite.VolumeLabel != "Mass Storage")
+        {
+            infos.Text = "Mass storage not found";
+            return;
+        }
 
         infos.Text = "Update firmware…";
         //Update Statusbar
