@@ -144,8 +144,12 @@ namespace Tests
             Ui.Run(() => Control<TrackBar>("mdaTrackBar").Value = 42);
             Ui.Call(lncc, "mdual1fib1_pwr_MouseUp", lncc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Type(Control<TextBox>("mdbTextBox"), "17");
+            // The option buttons switch from the state they show: locked (green) first, then off.
+            Ui.Call(lncc, "button5_Click", lncc, EventArgs.Empty);
+            Ui.Call(lncc, "button5_Click", lncc, EventArgs.Empty);
+            Ui.Call(lncc, "button4_Click", lncc, EventArgs.Empty);
             Dictionary<string, string> unit = UnitSettings();
-            foreach (string command in new[] { "v1", "l1", "C1F", "C3F", "Y0" }) Assert.True(unit.ContainsKey(command), command);
+            foreach (string command in new[] { "v1", "l1", "C1F", "C3F", "Y0", "CB", "CA", "AP" }) Assert.True(unit.ContainsKey(command), command);
             Assert.Equal("42", unit["P1"]);
             Assert.Equal("17", unit["O1"]);
 
@@ -195,11 +199,15 @@ namespace Tests
         [Fact]
         public void TheCommandFileReplaySendsItsStepsAndWritesItsRows()
         {
-            string script = Path.Combine(logs, "script.txt");
+            // A file with no step after its header replays nothing.
+            string script = Path.Combine(logs, "script");
+            File.WriteAllText(script, "PD=0,OD=0");
+            Ui.Call(lncc, "ExportData", script);
             File.WriteAllText(script, "PD=0,OD=0\n// two steps\nP1=20\nWait=1\nP1=30\n");
             Ui.Call(lncc, "ExportData", script);
             Assert.True(Ui.WaitFor(() => Control<TextBox>("commandTextBox").Text == "Clear", 20000));
-            string[] rows = File.ReadAllLines(Directory.GetFiles(Path.GetDirectoryName(logs), Path.GetFileName(logs) + ".txt*").Single());
+            // The rows are written in the log folder.
+            string[] rows = Directory.GetFiles(logs, "*.txt").Select(File.ReadAllLines).Single(r => r.Length > 0);
             Assert.Equal("Time;PD=0;OD=0;", rows[0]);
             Assert.Contains(rows, r => r.EndsWith(";20%;0%;"));
             Assert.Equal("30", UnitSettings()["P1"]);

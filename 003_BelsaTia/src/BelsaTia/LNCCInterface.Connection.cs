@@ -643,10 +643,17 @@ namespace BelsaTia
                             this.debugLogWriter.WriteLine(str2);
                             this.debugLogWriter.Flush();
                         }
-                        // Each failed attempt tears the socket down and reconnects after a short
+                        // Each failed attempt tears the socket down (ethernet_close's Shutdown error
+                        // on the disconnected socket is ignored) and reconnects after a short
                         // pause. If the reconnect fails, num3 is forced to 0, which ends the loop
                         // on that attempt.
-                        this.ethernet_close();
+                        try
+                        {
+                            this.ethernet_close();
+                        }
+                        catch
+                        {
+                        }
                         Thread.Sleep(50);
                         if (!this.ethernet_open())
                         {
@@ -1114,9 +1121,7 @@ namespace BelsaTia
                 str2 = this.deviceIdentity + "-" + str2;
                 if (this.exportTarget != string.Empty)
                 {
-                    // The path is formed as the target, then ".txt", then the generated name, in
-                    // that order.
-                    this.enclenche_log_all(this.exportTarget + ".txt" + str2, question);
+                    this.enclenche_log_all(this.exportTarget + "\\" + str2, question);
                     this.commandTextBox.Text = "write_all done";
                     this.saveButton.Focus();
                 }

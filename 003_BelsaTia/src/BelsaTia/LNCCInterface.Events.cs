@@ -46,11 +46,14 @@ namespace BelsaTia
                 exel_s = System.IO.File.ReadAllText(param);
             }
 
-            // The file is split only on the platform newline. A single line without one leaves commandQueue
-            // as it was before this call.
+            // The file is split on the platform newline, else on '\n'.
             if (exel_s.Contains(System.Environment.NewLine))
             {
                 commandQueue = exel_s.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+            }
+            else
+            {
+                commandQueue = exel_s.Split('\n');
             }
 
             // Blank lines and lines starting with "//" are removed before indexing. Index 0 is
@@ -58,6 +61,12 @@ namespace BelsaTia
             commandQueue = commandQueue.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 
             commandQueue = commandQueue.Where(x => !x.StartsWith("//")).ToArray();
+            // A cancelled dialog or a file with no step after the header starts nothing.
+            if (commandQueue.Length < 2)
+            {
+                logWriter.Close();
+                return;
+            }
 
             tab_commandes_extra = commandQueue[0].Split(',');
 
@@ -818,9 +827,9 @@ namespace BelsaTia
         #region events pour activation des options
         private void button4_Click(object sender, EventArgs e)
         {
-            // The command is chosen from the button's current text. Changing these texts changes
-            // which command the next click sends.
-            if (saveButton2.Text.Contains("Activate"))
+            // The command is chosen from the button's current color: green (active, or "Locked"
+            // from maj_interface) sends "AP=0", any other sends "DA=0".
+            if (saveButton2.BackColor == Color.LightGreen)
             {
                 Send("AP=0");
                 saveButton2.Text = "Option are now inactive";
@@ -837,8 +846,8 @@ namespace BelsaTia
 
         private void button5_Click(object sender, EventArgs e)
         {
-            // Same rule as above: the text of loadButton decides between "CB=0" and "CA=0".
-            if (loadButton.Text.Contains("Activate"))
+            // Same rule as above: the color of loadButton decides between "CB=0" and "CA=0".
+            if (loadButton.BackColor == Color.LightGreen)
             {
                 Send("CB=0");
                 loadButton.Text = "Change of power (-) are now inactive";
