@@ -120,6 +120,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCoboltLogListLogsTheRepliesOfItsOwnColumns()
+        {
+            Probe(54);
+            using (Ui.Devices("com54 cobolt 12345 488"))
+            {
+                MainWindow main = Ui.StartProgram();
+                try
+                {
+                    CoboltInterface cobolt = Open<CoboltInterface>(main, "CALBOARD");
+                    string list = Path.Combine(Settings.Default.log_directory, "list.txt");
+                    File.WriteAllText(list, "?SP,?L\nloop=3\n");
+                    var picked = LbxTests.PickFile(Ui.Field<OpenFileDialog>(cobolt, "loadFileDialog"), list);
+                    Type(cobolt, "textBox_SERVICE", "read", "textBox_SERVICE_KeyUp");
+                    picked.Wait();
+                    string file = null;
+                    Assert.True(Ui.WaitFor(() => (file = Directory.GetFiles(Settings.Default.log_directory, "*_list.csv").SingleOrDefault()) != null && Lines(file).Length >= 3));
+                    string[] rows = Lines(file);
+                    Assert.Equal("Time,?SP,?L,", rows[0]);
+                    Assert.All(rows.Skip(1), row => Assert.Matches(@"^\d\d:\d\d:\d\d,0\.0500,0,$", row));
+                }
+                finally
+                {
+                    Ui.Close(main);
+                }
+            }
+        }
+
+        [Fact]
         public void AsACombinerHeadTheCoboltIsStartedThroughTheCombiner()
         {
             Probe(53);

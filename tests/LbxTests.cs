@@ -76,7 +76,7 @@ namespace Tests
         }
 
         /// <summary>Picks a file in a file dialog of a window, as a user types its path and presses Open or Save.</summary>
-        static Task PickFile(FileDialog dialog, string path)
+        internal static Task PickFile(FileDialog dialog, string path)
         {
             return Answer(() =>
             {

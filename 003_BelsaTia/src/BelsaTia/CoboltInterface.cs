@@ -2584,7 +2584,7 @@ namespace BelsaTia
         }
 
         /// <summary>
-        /// Builds one CSV row: elapsed time, then the seven fast replies, then any pending comment.
+        /// Builds one CSV row: elapsed time, then the extra replies, then any pending comment.
         /// </summary>
         private void sequence_log_timer()
         {
@@ -2593,9 +2593,9 @@ namespace BelsaTia
             // Hours include whole days. Example: 1 day 2 h 5 min 9 s gives "26:05:09".
             ligne = ligne + (tempsEcoule.Days * 24 + tempsEcoule.Hours).ToString("D2") + ":" + tempsEcoule.Minutes.ToString("D2") + ":" + tempsEcoule.Seconds.ToString("D2") + ",";
             int i_err = 0;
-            for (; i_err < tab_commandes.Length; i_err++)
+            for (; i_err < tab_commandes_extra.Length; i_err++)
             {
-                ligne += tab_reponses[i_err];
+                ligne += tab_reponses_extra[i_err];
                 ligne += ",";
             }
             if (c_Commentaire != String.Empty)
@@ -2603,9 +2603,9 @@ namespace BelsaTia
                 ligne = ligne + c_Commentaire + ",";
                 c_Commentaire = String.Empty;
             }
-            // A row is written only if the last fast reply (?F) is not "syntax error". The
+            // A row is written only if the last extra reply is not "syntax error". The
             // scrambled memorization row below does not check this.
-            if ((i_err > 0) && ("syntax error" != tab_reponses[i_err - 1]))
+            if ((i_err > 0) && ("syntax error" != tab_reponses_extra[i_err - 1]))
             {
                 if (memo || loglist_program_actif)
                 {
