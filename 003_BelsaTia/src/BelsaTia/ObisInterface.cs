@@ -1568,6 +1568,7 @@ namespace BelsaTia
                             catch
                             {
                                 etat_slim = LaserParams.ReadError;
+                                break;
                             }
                             // Modes 1 and 3 skip the sweeps and go straight to monitoring. Other
                             // modes write back the current value and start the sweep 2 below the
